@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Placeholder component with no behaviour yet.
+/// </summary>
+public class BtnGameService : MonoBehaviour
+{
+    
+}
