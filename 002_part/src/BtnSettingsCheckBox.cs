@@ -17,7 +17,9 @@ public class BtnSettingsCheckBox : MonoBehaviour
     /// For NONE the click does nothing.
     /// </summary>
     private void OnClick() {
-        if (settingType == SettingType.WOLRD_DRAW_DISTANCE)
+        if (settingType == SettingType.WOLRD_DRAW_DISTANCE) {
             SettingsManager.Instance.settings.setWorldDrawDistance(worldDrawDistance);
+            DataCenter.Instance.settingData.setWorldDrawDistance((SettingsData.WorldDrawDistance)worldDrawDistance, true);
+        }
     }
 }

@@ -28,9 +28,11 @@ public class BtnSettingsPopUp : MonoBehaviour
                 // The raw popup text is sent on, so the option labels must match what settings
                 // expects.
                 SettingsManager.Instance.settings.setControlTypeFromUI(uiPopUpList.value);
+                DataCenter.Instance.settingData.setVehicleControl((SettingsData.VehicleControl)SettingsManager.Instance.settings.controlType, true);
                 break;
             case PopUpType.HAND_USED:
                 SettingsManager.Instance.settings.setHandTypeFromUI(uiPopUpList.value);
+                DataCenter.Instance.settingData.setHandMain((SettingsData.HandMain)SettingsManager.Instance.settings.handType, true);
                 break;
             default:
                 break;

@@ -50,7 +50,13 @@ public class CommonSetUp_All : GamePlayModeCommonSetUp
 
 	public override void calculateGameEndings()
 	{
-		//standart calculatins
+		//standart calculatins: the run's money, score and distance join the totals, and the bests rise
+		GameDataObject gameData = DataCenter.Instance.gameData;
+		gameData.totalMoney += gameData.currentMoney;
+		gameData.totalScore += gameData.currentScore;
+		gameData.totalDistance += gameData.currentDistance;
+		if (gameData.currentScore > gameData.bestScore) gameData.bestScore = gameData.currentScore;
+		if (gameData.currentBestSpeed > gameData.bestSpeed) gameData.bestSpeed = gameData.currentBestSpeed;
 
 		MasterDebug.log ("CommonSetUpAll: Calculatiin best data...");
 	}

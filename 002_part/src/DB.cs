@@ -33,17 +33,17 @@ public class DB {
 	}
 
 	/// <summary>
-	/// An existing key always wins over defaultValue. With createAndSaveWithDefaultIfNotExist the
+	/// An existing key always wins over defaultValue. With saveDefaultValueNow the
 	/// default is written, so later loads find the key.
 	/// </summary>
-	public static int loadDataInt(string key,int defaultValue,bool createAndSaveWithDefaultIfNotExist){
+	public static int loadDataInt(string key,int defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			int value = ES2.Load<int> (key);
 			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value + ")");
 			return value;
 		}
 
-		if (!createAndSaveWithDefaultIfNotExist) {
+		if (!saveDefaultValueNow) {
 			log ("Cannot load (NOT EXIST): " + key.ToString ());
 			return defaultValue;
 		}
@@ -53,14 +53,14 @@ public class DB {
 		return defaultValue;
 	}
 
-	public static float loadDataFloat(string key,float defaultValue,bool createAndSaveWithDefaultIfNotExist){
+	public static float loadDataFloat(string key,float defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			float value = ES2.Load<float> (key);
 			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value + ")");
 			return value;
 		}
 
-		if (!createAndSaveWithDefaultIfNotExist) {
+		if (!saveDefaultValueNow) {
 			log ("Cannot load (NOT EXIST): " + key.ToString ());
 			return defaultValue;
 		}
@@ -70,14 +70,14 @@ public class DB {
 		return defaultValue;
 	}
 
-	public static bool loadDataBool(string key,bool defaultValue,bool createAndSaveWithDefaultIfNotExist){
+	public static bool loadDataBool(string key,bool defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			bool value = ES2.Load<bool> (key);
 			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value + ")");
 			return value;
 		}
 
-		if (!createAndSaveWithDefaultIfNotExist) {
+		if (!saveDefaultValueNow) {
 			log ("Cannot load (NOT EXIST): " + key.ToString ());
 			return defaultValue;
 		}
@@ -91,14 +91,14 @@ public class DB {
 	/// Unlike the scalar loaders, a missing key without create returns null, not defaultValue, so
 	/// callers must handle null.
 	/// </summary>
-	public static List<T> loadDataList<T>(string key,List<T> defaultValue,bool createAndSaveWithDefaultIfNotExist){
+	public static List<T> loadDataList<T>(string key,List<T> defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			List<T> value = ES2.LoadList<T> (key);
 			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value.ToString () + ")");
 			return value;
 		}
 
-		if (!createAndSaveWithDefaultIfNotExist) {
+		if (!saveDefaultValueNow) {
 			log ("Cannot load (NOT EXIST): " + key.ToString ());
 			return null;
 		}
@@ -112,14 +112,14 @@ public class DB {
 	/// Same null-on-missing rule as loadDataList; with create, the given dictionary itself is saved
 	/// and returned.
 	/// </summary>
-	public static Dictionary<KT,VT> loadDataDictionary<KT,VT>(string key,Dictionary<KT,VT> defaultValue,bool createAndSaveWithDefaultIfNotExist){
+	public static Dictionary<KT,VT> loadDataDictionary<KT,VT>(string key,Dictionary<KT,VT> defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			Dictionary<KT,VT> value = ES2.LoadDictionary<KT,VT> (key);
 			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value.ToString () + ")");
 			return value;
 		}
 
-		if (!createAndSaveWithDefaultIfNotExist) {
+		if (!saveDefaultValueNow) {
 			log ("Cannot load (NOT EXIST): " + key.ToString ());
 			return null;
 		}

@@ -247,19 +247,26 @@ public class GarageManager : GameManager
 		}
 	}
 
+	//Buy the previewed car, the purchase manager unlocks it when paid
 	public void purchaseCar()
 	{
-		
+		Management.Instance.purchaseManager.purchaseCar (currentCarListIndex);
 	}
 
 	public void unlockCar(int carIndex)
 	{
-
+		Car car = getCarByListIndex (carIndex);
+		car.isCarLocked = false;
+		DataCenter.Instance.carData.setCarLockCondition (car.carID, false, true);
 	}
 
+	//Make the previewed car the player's car, only when it is unlocked
 	public void useCar()
 	{
-		
+		if (carSelected != null && !carSelected.isCarLocked)
+		{
+			DataCenter.Instance.playerData.setPlayerCar (carSelected.carID, true);
+		}
 	}
 
 	public void hideCars()

@@ -47,7 +47,7 @@ public class PromoManager : GameManager
 	// Public access
 	public void checkPromo (string code)
 	{
-		// Codes are matched without regard to case, since all the enum names are upper case.
+		// Codes are matched without regard to case: both sides are upper-cased.
 		code = code.ToUpper ();
 
 		bool isPromoExist = false;
@@ -57,7 +57,7 @@ public class PromoManager : GameManager
 		{
 			// Only the first match is handled. A duplicate name could not exist anyway, because
 			// enum names are unique.
-			if (promoItemsList[i].code.Equals(code) )
+			if (promoItemsList[i].code.ToUpper().Equals(code) )
 			{
 				isPromoExist = true;
 				

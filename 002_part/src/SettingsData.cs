@@ -54,6 +54,12 @@ public class SettingsData : DataObjectDictionaryEnum
         setVehicleControl((VehicleControl)DB.loadDataInt(KEY_INT_VEHICLE_CONTROL, (int)VehicleControl.WHEEL, saveDefaultValueNow: true), false);
 
         setHandMain((HandMain)DB.loadDataInt(KEY_INT_HAND_MAIN, (int)HandMain.RIGHT, saveDefaultValueNow: true), false);
+
+        // The loaded values reach the settings the game reads.
+        Settings settings = SettingsManager.Instance.settings;
+        settings.setWorldDrawDistance((Settings.WorldDrawDistance)worldDrawDistance);
+        settings.setControlTypeFromDatabase((Settings.ControlType)vehicleControl);
+        settings.setHandTypeFromDatabase((Settings.HandType)handMain);
     }
 
     protected override void saveData()

@@ -1,5 +1,4 @@
 using UnityEngine;
-using VehicleEnums;
 
 public class VehicleInput : InputGamePlayManager 
 {
