@@ -1,0 +1,15 @@
+// Stand-in for the NGUI plug-in's UIButton: plain, its colours and the onClick list, run when the
+// button's object gets the OnClick message (other components on the object get it as well).
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIButton : MonoBehaviour {
+	public Color defaultColor = Color.white;
+	public Color hover = Color.white;
+	public Color pressed = Color.white;
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+
+	void OnClick() {
+		EventDelegate.Execute(onClick);
+	}
+}
