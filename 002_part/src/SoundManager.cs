@@ -24,7 +24,7 @@ public class SoundManager : GameManager {
 
 	}
 	
-	void Disable()
+	void OnDisable()
 	{
 		UI_Screen.onUIScreenOpened -= setScreenAudio;
 	}
