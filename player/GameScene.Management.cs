@@ -1,6 +1,6 @@
 // The scene's Management object: one child per manager (Management.setUp runs their setUpInitials in
 // this order), the four play modes with their common set-ups, the game ends, the nine quests, the store
-// items and the rewards. References into the UI are set by WireManagement once the UI is built.
+// items and the rewards. The UI builder sets the references into the UI.
 using UnityEngine;
 
 public static partial class GameScene {

@@ -48,6 +48,7 @@ public static partial class GameScene {
 		note.lblText = Label(note.gameObject, "LabelNotificationText", "");
 		ui.uiNotificationManager.notificationGeneral = note;
 		fpsDisplay.lblFps = Label(root, "LabelFps", "FPS: 0");
+		gameEndByUser.buttonsThatEndingGameList = endGameButtons;
 	}
 
 	static void BuildMenus(GameObject screen) {
@@ -296,8 +297,6 @@ public static partial class GameScene {
 
 		UI_QuestInfo_Taxi taxi = QuestPanel<UI_QuestInfo_Taxi>(go, 0, "Carry the passenger to the destination", list, out c);
 		taxi.questTaxi = (QuestTaxi)quests[0];
-		taxi.mainContainer = c;
-		Points(taxi, out taxi.startPoint, out taxi.endPoint);
 		taxi.lblCountDown = Label(c, "LabelTaxiCountDown", "0.0");
 		taxi.lblDistanceToDestinationWhenQuestTaken = Label(c, "LabelTaxiDistanceTaken", "0 M");
 		taxi.lblDistanceToDestination = Label(c, "LabelTaxiDistanceLeft", "0 M");
@@ -308,16 +307,12 @@ public static partial class GameScene {
 
 		UI_QuestInfo_Ambulance amb = QuestPanel<UI_QuestInfo_Ambulance>(go, 1, "Get the patient to the nearest hospital", list, out c);
 		amb.questAmbulance = (QuestAmbulance)quests[1];
-		amb.mainContainer = c;
-		Points(amb, out amb.startPoint, out amb.endPoint);
 		amb.lblCountDown = Label(c, "LabelAmbulanceCountDown", "0.0");
 		amb.lblBest = Label(c, "LabelAmbulanceBest", "");
 		amb.lblMoney = Label(c, "LabelAmbulanceMoney", "$0");
 		amb.spriteHeart = Sprite(c, "SpriteHeart");
 
 		UI_QuestInfo_Drift drift = QuestPanel<UI_QuestInfo_Drift>(go, 2, "Drift as long as you can", list, out c);
-		drift.mainContainer = c;
-		Points(drift, out drift.startPoint, out drift.endPoint);
 		drift.lblCountDown = Label(c, "LabelDriftCountDown", "0.0");
 		drift.lblDrift = Label(c, "LabelDrift", "0.00");
 		drift.lblBest = Label(c, "LabelDriftBest", "0.0");
@@ -326,13 +321,9 @@ public static partial class GameScene {
 		drift.progressBar = Bar(c, "BarDrift");
 
 		UI_QuestInfo_Flag flagInfo = QuestPanel<UI_QuestInfo_Flag>(go, 3, "Take the flags one after another", list, out c);
-		flagInfo.mainContainer = c;
-		Points(flagInfo, out flagInfo.startPoint, out flagInfo.endPoint);
 		flagInfo.lblCountDown = Label(c, "LabelFlagCountDown", "0.0");
 
 		UI_QuestInfo_CarKey key = QuestPanel<UI_QuestInfo_CarKey>(go, 4, "You found a car key", list, out c);
-		key.mainContainer = c;
-		Points(key, out key.startPoint, out key.endPoint);
 		key.lblCarKeyCollected = Label(c, "LabelCarKeyCollected", "");
 		key.lblCarKeyTotalNeed = Label(c, "LabelCarKeyTotalNeed", "");
 		key.lblCarKeyCollectedPercentage = Label(c, "LabelCarKeyPercentage", "");
@@ -348,8 +339,6 @@ public static partial class GameScene {
 		thug.endPointThugLifeGlass = Go(thug.gameObject, "EndPointThugLifeGlass", 0, 80, 0).transform;
 
 		UI_QuestInfo_Air air = QuestPanel<UI_QuestInfo_Air>(go, 6, "Take off the ground, as long as you can", list, out c);
-		air.mainContainer = c;
-		Points(air, out air.startPoint, out air.endPoint);
 		air.lblCountDown = Label(c, "LabelAirCountDown", "0.0");
 		air.lblAir = Label(c, "LabelAir", "0.00");
 		air.lblBest = Label(c, "LabelAirBest", "0.0");
@@ -357,8 +346,6 @@ public static partial class GameScene {
 		air.progressBar = Bar(c, "BarAir");
 
 		UI_QuestInfo_SpeedRecord speed = QuestPanel<UI_QuestInfo_SpeedRecord>(go, 7, "Beat your speed record", list, out c);
-		speed.mainContainer = c;
-		Points(speed, out speed.startPoint, out speed.endPoint);
 		speed.lblCountDown = Label(c, "LabelSpeedCountDown", "0.0");
 		speed.lblValueSpeed = Label(c, "LabelSpeedValue", "0");
 		speed.lblValueBest = Label(c, "LabelSpeedBestValue", "0");
@@ -367,8 +354,6 @@ public static partial class GameScene {
 		speed.progressBar = Bar(c, "BarSpeed");
 
 		UI_QuestInfo_Chest chest = QuestPanel<UI_QuestInfo_Chest>(go, 8, "Daily chest", list, out c);
-		chest.mainContainer = c;
-		Points(chest, out chest.startPoint, out chest.endPoint);
 		chest.lblMoney = Label(c, "LabelChestMoney", "$0");
 
 		info.questInfoList = list.ToArray();
@@ -377,13 +362,15 @@ public static partial class GameScene {
 		UI_QuestEndBox end = info.questEndBox = Add<UI_QuestEndBox>(go, "QuestEndBox");
 		end.uiGamePlayQuestInfo = info;
 		end.mainContainer = Go(end.gameObject, "QuestEndContainer", 0, 400, 0);
-		Points(end, out end.startPoint, out end.endPoint);
+		end.startPoint = Go(end.gameObject, "StartPoint", 0, 400, 0).transform;
+		end.endPoint = Go(end.gameObject, "EndPoint", 0, 200, 0).transform;
 		Label(end.mainContainer, "LabelQuestEnd", "Quest completed");
 		end.lblMoneyEarned = Label(end.mainContainer, "LabelQuestEndMoney", "$0");
 		end.gameObject.SetActive(false);
 	}
 
-	/// <summary>A quest panel for quests[index] with its titled container (c), slid in from above.</summary>
+	/// <summary>A quest panel for quests[index] with its titled container (c), which slides from its start
+	/// point above the screen to its end point; the panels share these field names.</summary>
 	static T QuestPanel<T>(GameObject parent, int index, string title, List<UI_QuestInfo> list, out GameObject c) where T : UI_QuestInfo {
 		QuestData.Quests type = QuestTypes[index];
 		T panel = Add<T>(parent, "QuestInfo_" + type);
@@ -392,13 +379,13 @@ public static partial class GameScene {
 		panel.uiGamePlayQuestInfo = parent.GetComponent<UI_GamePlay_QuestInfo>();
 		c = Go(panel.gameObject, "Container_" + type, 0, 400, 0);
 		Label(c, "LabelQuestTitle_" + type, title);
+		if (typeof(T).GetField("mainContainer") != null) {
+			typeof(T).GetField("mainContainer").SetValue(panel, c);
+			typeof(T).GetField("startPoint").SetValue(panel, Go(panel.gameObject, "StartPoint", 0, 400, 0).transform);
+			typeof(T).GetField("endPoint").SetValue(panel, Go(panel.gameObject, "EndPoint", 0, 200, 0).transform);
+		}
 		list.Add(panel);
 		return panel;
-	}
-
-	static void Points(UI_QuestInfo panel, out Transform start, out Transform end) {
-		start = Go(panel.gameObject, "StartPoint", 0, 400, 0).transform;
-		end = Go(panel.gameObject, "EndPoint", 0, 200, 0).transform;
 	}
 
 	// ------------------------------------------------------------------ UI helpers
@@ -453,15 +440,10 @@ public static partial class GameScene {
 	static void PopUp(GameObject parent, BtnSettingsPopUp.PopUpType type, Type options) {
 		GameObject go = Go(parent, "BtnSettingsPopUp_" + type);
 		UIPopupList list = go.AddComponent<UIPopupList>();
+		// No value chosen yet: the saved setting is loaded later, and any pick must reach it.
 		list.items = new List<string>(Enum.GetNames(options));
-		list.value = list.items[0];
 		BtnSettingsPopUp b = go.AddComponent<BtnSettingsPopUp>();
 		b.popUpType = type;
 		b.uiPopUpList = list;
-	}
-
-	/// <summary>References into the UI, set once both are built.</summary>
-	static void WireManagement() {
-		gameEndByUser.buttonsThatEndingGameList = endGameButtons;
 	}
 }

@@ -37,7 +37,7 @@ public static partial class GameScene {
 	static Camera mainCamera;
 	static Transform playerPoint, tyresFront, freeStart, challangeStart, garageCameraPoint, garagePlayerPoint,
 		menuCameraPoint, gpsArrow, dropFollow, taxiLeft, taxiRight, taxiDropPoint, mapTopLeft, mapBottomRight;
-	static Transform[] teleportPoints, hospitals, dropPivotPoints;
+	static Transform[] teleportPoints, hospitals;
 	static Light spotLight, pointLight;
 	static SkyBox skyBox;
 	static Road roadStart;
@@ -58,6 +58,7 @@ public static partial class GameScene {
 		GameObject world = Root("World");
 
 		mainCamera = Add<Camera>(world, "MainCamera", 0, 3, -8);
+		mainCamera.tag = "MainCamera";
 		mainCamera.farClipPlane = 130;
 		menuCameraPoint = Go(world, "MenuCameraPoint", 0, 3, -8).transform;
 		menuAudio = Go(world, "MenuAudio");
@@ -174,6 +175,8 @@ public static partial class GameScene {
 			c.forwardWheelFrictionGrip = 1500 + i * 150;
 			c.sidewaysWheelFrictionGrip = 1500 + i * 150;
 			c.frontTyresDistancePivot = Go(c.gameObject, "FrontTyresPivot", 0, 0.35f, 1.4f + i * 0.05f);
+			// The body's name plate: with no art, it is how `show` tells which body is on.
+			Label(c.gameObject, "LabelCar_" + c.carID, c.carName);
 			c.gameObject.SetActive(i == 0);
 			cars[i] = c;
 		}

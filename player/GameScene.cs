@@ -29,7 +29,6 @@ public static partial class GameScene {
 		BuildCore(development);
 		BuildManagement();
 		BuildUI();
-		WireManagement();
 		Root("MainStarter").AddComponent<MainStarter>();
 
 		// In order: world and pools, the singletons, managers, UI, and MainStarter last.
@@ -140,14 +139,5 @@ public static partial class GameScene {
 
 	static void Turn(GameObject go, float yaw) {
 		go.transform.rotation = Quaternion.Euler(0, yaw, 0);
-	}
-
-	static T[] Children<T>(GameObject parent) where T : Component {
-		List<T> list = new List<T>();
-		for (int i = 0; i < parent.transform.childCount; i++) {
-			T c = parent.transform.GetChild(i).GetComponent<T>();
-			if (c != null) list.Add(c);
-		}
-		return list.ToArray();
 	}
 }
