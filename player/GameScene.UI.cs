@@ -79,13 +79,13 @@ public static partial class GameScene {
 		PopUp(settings, BtnSettingsPopUp.PopUpType.HAND_USED, typeof(Settings.HandType));
 		BackBtn(settings);
 
-		// The end buttons also open HOME (their BtnMenu runs first), then GameEnd_ByUser ends the run.
+		// The end buttons also open HOME (their BtnMenu runs first), then GameEnd_ByUser ends the run;
+		// the pause menu's home is its end button, so going home never leaves a paused run behind.
 		GameObject pause = Menu<UI_Menu>(screen, UI_Menus.Menu.PAUSE);
 		ActionBtn(pause, BtnActionGame.ActionType.RESUME);
 		ActionBtn(pause, BtnActionGame.ActionType.RESTART);
 		UIButton endPause = EndBtn(pause, "PAUSE");
 		MenuBtn(pause, UI_Menus.Menu.SETTINGS);
-		MenuBtn(pause, UI_Menus.Menu.HOME);
 
 		GameObject over = Menu<UI_Menu_GameOver>(screen, UI_Menus.Menu.GAME_OVER);
 		UI_Menu_GameOver gameOver = over.GetComponent<UI_Menu_GameOver>();
@@ -149,8 +149,12 @@ public static partial class GameScene {
 			item.headline = "Try game " + i;
 			item.decription = "Another game to try";
 			item.isNew = i == 1;
-			item.appleLink = item.googleLink = item.amazonLink = "https://example.com/games/" + i;
+			item.appleLink = "https://example.com/games/" + i + "/apple";
+			item.googleLink = "https://example.com/games/" + i + "/google";
+			item.amazonLink = "https://example.com/games/" + i + "/amazon";
 			Label(item.gameObject, "LabelTryGame_" + i, item.headline);
+			// A click opens its store links (all three off a mobile device), as NGUI wires a button to a method.
+			item.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "openUrl"));
 		}
 		SocialBtn(tryGames, Social.Url.TRY_NEW_GAME);
 		BackBtn(tryGames);

@@ -40,9 +40,6 @@ public class UI_NotificationManager : UI_Manager
         //Control total size for queue
         if (queuedNotificationDataList.Count < 5 && notificationData != null)
         {
-            // If a notification is showing and previousNotification is null, as right after
-            // notificationFullyEnded starts the next one, a new request matches neither branch and
-            // is not queued.
             if (previousNotification == null && isShowingNotification == false)
             {
                 //If this is the first one, let pass
@@ -91,8 +88,8 @@ public class UI_NotificationManager : UI_Manager
         //Clear top from list, after fully showed
         if (queuedNotificationDataList.Count > 0) queuedNotificationDataList.Dequeue();
 
-        //Clear previous
-        previousNotification = null;
+        //Clear previous, once nothing waits: a waiting one is still the last queued for filtering
+        if (queuedNotificationDataList.Count == 0) previousNotification = null;
 
         checkQueue();
     }
