@@ -119,6 +119,7 @@ public class Reward : ManagerItem {
 		// Give the reward (Money 5$, Car, VP, ChangeTheme, AddGlidingShoes).
 		// Note: Adding money, credit to database is managed here (to avoid double add if process called more than once)
 		giveReward ();
+		int moneyWon = rewardMoney;
 
 		if (use == ItemUse.Use.SINGLE_USE) {
 			// Mark it "done". It won't be done again later, because we completed & won
@@ -137,7 +138,7 @@ public class Reward : ManagerItem {
 		isWon = true;
 
 		// Show a win window
-		UI_MainManager.Instance.uiNotificationManager.showNotificationGeneral("You won a reward!  " + StringFormatter.getMoneyAsDollars(rewardMoney),"( Reward: " + headline + " ) ", 0.3f, 8);
+		UI_MainManager.Instance.uiNotificationManager.showNotificationGeneral("You won a reward!  " + StringFormatter.getMoneyAsDollars(moneyWon),"( Reward: " + headline + " ) ", 0.3f, 8);
 	}
 
 	/// <summary>
