@@ -80,12 +80,13 @@ public static partial class GameScene {
 		BackBtn(settings);
 
 		// The end buttons also open HOME (their BtnMenu runs first), then GameEnd_ByUser ends the run;
-		// the pause menu's home is its end button, so going home never leaves a paused run behind.
+		// the pause menu's home button is one of them, so going home never leaves a paused run behind.
 		GameObject pause = Menu<UI_Menu>(screen, UI_Menus.Menu.PAUSE);
 		ActionBtn(pause, BtnActionGame.ActionType.RESUME);
 		ActionBtn(pause, BtnActionGame.ActionType.RESTART);
 		UIButton endPause = EndBtn(pause, "PAUSE");
 		MenuBtn(pause, UI_Menus.Menu.SETTINGS);
+		UIButton homePause = MenuBtn(pause, UI_Menus.Menu.HOME).gameObject.AddComponent<UIButton>();
 
 		GameObject over = Menu<UI_Menu_GameOver>(screen, UI_Menus.Menu.GAME_OVER);
 		UI_Menu_GameOver gameOver = over.GetComponent<UI_Menu_GameOver>();
@@ -167,7 +168,7 @@ public static partial class GameScene {
 		}
 		BackBtn(test);
 
-		endGameButtons = new UIButton[] { endPause, null };
+		endGameButtons = new UIButton[] { endPause, homePause, null };
 	}
 
 	/// <summary>The map: its corners (matching the free world's), the pointers and the teleport buttons.</summary>
@@ -220,7 +221,7 @@ public static partial class GameScene {
 		go = Part<UI_GamePlayPart>(screen, UI_GamePlays.Part.FREE, parts).gameObject;
 		Label(go, "LabelFreeMode", "FREE RIDE: drive into the boxes for quests");
 		MenuBtn(go, UI_Menus.Menu.MAP);
-		endGameButtons[1] = EndBtn(go, "FREE");
+		endGameButtons[2] = EndBtn(go, "FREE");
 		go = Part<UI_GamePlayPart>(screen, UI_GamePlays.Part.NEAR_MISS, parts).gameObject;
 		Label(go, "LabelNearMiss", "Pass cars closely: near misses pay and slow time");
 		go = Part<UI_GamePlayPart>(screen, UI_GamePlays.Part.CHALLANGE_COMMONS, parts).gameObject;

@@ -4,7 +4,17 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class UIButton : MonoBehaviour {
-	public Color defaultColor = Color.white;
+	Color mDefaultColor = Color.white;
+
+	/// <summary>The normal colour; setting it tints the widget on the button's object, as NGUI does.</summary>
+	public Color defaultColor {
+		get { return mDefaultColor; }
+		set {
+			mDefaultColor = value;
+			UIWidget widget = GetComponent<UIWidget>();
+			if (widget != null) widget.color = value;
+		}
+	}
 	public Color hover = Color.white;
 	public Color pressed = Color.white;
 	public List<EventDelegate> onClick = new List<EventDelegate>();
