@@ -157,9 +157,8 @@ public class MapGpsManager : GameManager {
 
 	public void teleport()
 	{
-		// The 250 is charged before the id is checked, so an id of 0 still costs money and then
-		// only shows the notification.
-		if (Management.Instance.purchaseManager.purchaseTeleport())
+		// The 250 is charged only when a point is picked; with none, only the notification shows.
+		if (selectedTeleportPointId == 0 || Management.Instance.purchaseManager.purchaseTeleport())
 		{
 			if (selectedTeleportPointId == 1)
 			{
