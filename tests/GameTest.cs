@@ -2,6 +2,9 @@
 // (the game keeps static state), with typed input as the player gives it.
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -11,18 +14,32 @@ public abstract class GameTest : IDisposable {
 
 	protected readonly string saveFolder;
 
+	// What the engine reports on standard error: an exception a game method threw fails the test.
+	readonly StringWriter errors = new StringWriter();
+
 	protected GameTest() {
 		saveFolder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(saveFolder);
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saveFolder);
+		Console.SetError(errors);
 		Load();
 	}
 
 	/// <summary>A fresh scene on the current save folder, run until the HOME menu is up.</summary>
 	protected void Load() {
 		EngineLoop.UnloadScene();
+		ClearStaticEvents();
 		GameScene.Load(false);
 		Frames(3);
+	}
+
+	/// <summary>A new program starts with no listeners on the game's static events, as a new process does.</summary>
+	static void ClearStaticEvents() {
+		foreach (Type t in typeof(MainStarter).Assembly.GetTypes()) {
+			if (t.ContainsGenericParameters) continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly) f.SetValue(null, null);
+		}
 	}
 
 	/// <summary>Closes the program (saving on quit) and starts it again on the same save folder.</summary>
@@ -56,5 +73,7 @@ public abstract class GameTest : IDisposable {
 	public virtual void Dispose() {
 		EngineLoop.UnloadScene();
 		try { Directory.Delete(saveFolder, true); } catch (Exception) { }
+		string thrown = string.Join("\n", Regex.Matches(errors.ToString(), @"(?m)^[\w.]+Exception: .*(\n  .*)?").Select(m => m.Value));
+		Assert.True(thrown.Length == 0, thrown);
 	}
 }
