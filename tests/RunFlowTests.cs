@@ -114,7 +114,10 @@ public class RunFlowTests : RunTest {
 
 	[Fact]
 	public void GameOverShowsTheRunBestsAndTotalsThatGrowAndAreKept() {
-		int before = Data.totalMoney;   // the welcome reward
+		// A run left from the pause menu marks its mode's part too: the game over shows only the last mode's.
+		Play(GamePlayModes.Mode.OBSTACLE);
+		GoHome();
+		int before = Data.totalMoney, scoreBefore = Data.totalScore;
 		Play(GamePlayModes.Mode.TRAFFIC);
 		Wait(10);
 		Spin();
@@ -129,11 +132,11 @@ public class RunFlowTests : RunTest {
 		Assert.Equal(StringFormatter.getMoneyAsDollars(money), Line("LabelCurrentMoney"));
 		Assert.Equal(speed + " KPH", Line("LabelBestSpeed"));
 		Assert.Equal(distance.ToString("0.0") + " KM", Line("LabelBestDistance"));
-		Assert.Equal(StringFormatter.getScore(score), Line("LabelTotalScore"));
+		Assert.Equal(StringFormatter.getScore(scoreBefore + score), Line("LabelTotalScore"));
 		Assert.Equal(StringFormatter.getMoneyAsDollars(before + money), Line("LabelTotalMoney"));
 		Assert.Equal("2", Line("LabelCrashAllowance"));
 		Assert.NotNull(Line("LabelGameOver_TRAFFIC"));
-		Assert.Null(Line("LabelGameOver_TAXI"));
+		Assert.Null(Line("LabelGameOver_OBSTACLE"));
 
 		// A shorter, slower run from the restart button: the totals grow, the bests stay.
 		Click("BtnActionGame_RESTART");
@@ -142,7 +145,7 @@ public class RunFlowTests : RunTest {
 		Assert.True(WaitFor(() => Menu == UI_Menus.Menu.GAME_OVER, 5));
 		int score2 = Data.currentScore, money2 = Data.currentMoney;
 		Restart();
-		Assert.Equal(score + score2, Data.totalScore);
+		Assert.Equal(scoreBefore + score + score2, Data.totalScore);
 		Assert.Equal(before + money + money2, Data.totalMoney);
 		Assert.Equal(speed, Data.bestSpeed);
 		Assert.Equal(distance, Data.bestDistance);

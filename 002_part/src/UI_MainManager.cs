@@ -75,15 +75,33 @@ public class UI_MainManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the GAME_OVER menu with the part of the mode just played. The part is set again here, since closing
-    /// the GAME_OVER menu (as a restart from it does) clears the part the mode set while it was set up.
+    /// Shows the GAME_OVER menu with the part of the mode just played, and only that one. The part is set again
+    /// here, since closing the GAME_OVER menu (as a restart from it does) clears the part the mode set while it
+    /// was set up, and a run left without a game over (home, restart from pause) leaves its own part marked.
     /// </summary>
     public void setGameOver()
     {
         setMenu(UI_Menus.Menu.GAME_OVER);
 
         GamePlayModes.Mode gamePlayMode = Management.Instance.gamePlayModeManager.lastPlayedMode;
-        if (hasGameOverPart(gamePlayMode))
+        UI_Menu_GameOver uiMenuGameOver = getGameOverMenu();
+        bool hasPart = false;
+
+        for (int i = 0; i < uiMenuGameOver.uiGameOverPartList.Length; i++)
+        {
+            UI_GameOverPart part = uiMenuGameOver.uiGameOverPartList[i];
+            if (part.gamePlayMode == gamePlayMode)
+            {
+                hasPart = true;
+            }
+            else if (uiMenuGameOver.activeUiGameOverPartList.Remove(part))
+            {
+                part.setActivePart(false);
+                NGUITools.SetActive(part.gameObject, false);
+            }
+        }
+
+        if (hasPart)
         {
             uiMenuManager.setGameOverPart(gamePlayMode);
         }
@@ -97,20 +115,15 @@ public class UI_MainManager : MonoBehaviour
         uiGamePlayManager.reset();
     }
 
-    private bool hasGameOverPart(GamePlayModes.Mode gamePlayMode)
+    private UI_Menu_GameOver getGameOverMenu()
     {
         for (int i = 0; i < uiMenuManager.uiMenuList.Length; i++)
         {
             UI_Menu_GameOver uiMenuGameOver = uiMenuManager.uiMenuList[i] as UI_Menu_GameOver;
-            if (uiMenuGameOver == null) continue;
-
-            for (int j = 0; j < uiMenuGameOver.uiGameOverPartList.Length; j++)
-            {
-                if (uiMenuGameOver.uiGameOverPartList[j].gamePlayMode == gamePlayMode) return true;
-            }
+            if (uiMenuGameOver != null) return uiMenuGameOver;
         }
 
-        return false;
+        return null;
     }
 
     public void log(string info)
