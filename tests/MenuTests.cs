@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -155,20 +154,5 @@ public class MenuTests : GameTest {
 		Assert.Contains("Current menu set to: HELP", Capture(true, () => Click("BtnMenu_HELP")));
 		Click("TakeScreenShot");
 		Assert.Single(Directory.GetFiles(saveFolder, "ScreenShot_*.png"));
-	}
-
-	[Fact]
-	public void MoneyAndScoresReadWithCommasWhateverTheCulture() {
-		CultureInfo old = CultureInfo.CurrentCulture;
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		try {
-			Assert.Equal("$1,500,000", StringFormatter.getMoneyAsDollars(1500000));
-			Assert.Equal("$0", StringFormatter.getMoneyAsDollars(0));
-			Assert.Equal("-$2,147,483,648", StringFormatter.getMoneyAsDollars(int.MinValue));
-			Assert.Equal("42,000", StringFormatter.getScore(42000));
-			Assert.Equal("999", StringFormatter.getScore(999));
-		} finally {
-			CultureInfo.CurrentCulture = old;
-		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -62,9 +63,15 @@ public class StoreTests : ShopTest {
 		Assert.StartsWith("screen MENU, menu STORE", Show());
 		Assert.Contains("LabelStore_OPEN_TAXI_MODE: Taxi Mode: Unlock the taxi mode $15,000", Show());
 
-		// The welcome reward's $1,000 is not enough.
+		// The welcome reward's $1,000 is not enough; money reads in dollars with commas whatever the machine's culture.
 		Assert.Equal(1000, Money);
-		Assert.Contains("Insufficent Fundings | LabelNotificationText: Cost: $15,000 - Total Money: $1,000", ClickNotice("BtnStore_OPEN_TAXI_MODE"));
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			Assert.Contains("Insufficent Fundings | LabelNotificationText: Cost: $15,000 - Total Money: $1,000", ClickNotice("BtnStore_OPEN_TAXI_MODE"));
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 		Assert.Equal(1000, Money);
 		Assert.False(Bought(StoreData.Classic.OPEN_TAXI_MODE));
 		Click("BtnActionGame_MENU_BACK");

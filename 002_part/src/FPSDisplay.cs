@@ -8,7 +8,6 @@ public class FPSDisplay : Development {
 
 	public UILabel lblFps;
 	public float refreshTime = 0.5f;
-	public int fps;
 
 	private int frames;
 	private float timer;
@@ -30,8 +29,7 @@ public class FPSDisplay : Development {
 		timer += Time.unscaledDeltaTime;
 
 		if (timer >= refreshTime) {
-			fps = Mathf.RoundToInt(frames / timer);
-			lblFps.text = "FPS: " + fps;
+			lblFps.text = "FPS: " + Mathf.RoundToInt(frames / timer);
 			frames = 0;
 			timer = 0;
 		}

@@ -8,7 +8,6 @@ public class GpsManager : GamePlayManager {
 
 	public Transform gpsArrow;
 	public float arrowHeight = 3;
-	public Color gpsColor;
 	public Transform target;
 
 	public override void setUpInitials() {
@@ -26,9 +25,8 @@ public class GpsManager : GamePlayManager {
 	/// Channels 0-255, on the arrow's material.
 	/// </summary>
 	public void setGpsColor(float r, float g, float b) {
-		gpsColor = ColorPicker.getColorFrom255(r, g, b);
 		if (gpsArrow.renderer != null) {
-			gpsArrow.renderer.material.color = gpsColor;
+			gpsArrow.renderer.material.color = ColorPicker.getColorFrom255(r, g, b);
 		}
 	}
 

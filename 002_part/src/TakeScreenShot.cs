@@ -8,8 +8,6 @@ using System.IO;
 /// </summary>
 public class TakeScreenShot : Development {
 
-	public string lastScreenShotPath = string.Empty;
-
 	void OnClick() {
 		if (enabled && gameObject.activeInHierarchy) {
 			takeScreenShot();
@@ -17,8 +15,8 @@ public class TakeScreenShot : Development {
 	}
 
 	public void takeScreenShot() {
-		lastScreenShotPath = Path.Combine(Application.persistentDataPath, "ScreenShot_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".png");
-		Application.CaptureScreenshot(lastScreenShotPath);
-		MasterDebug.log("TakeScreenShot: Saved " + lastScreenShotPath);
+		string path = Path.Combine(Application.persistentDataPath, "ScreenShot_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".png");
+		Application.CaptureScreenshot(path);
+		MasterDebug.log("TakeScreenShot: Saved " + path);
 	}
 }

@@ -13,27 +13,12 @@ namespace UnityEngine {
 		public Transform transform { get { return go?.transform; } }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Renderer renderer { get { return go.renderer; } }
-		public Collider collider { get { return go.collider; } }
-		public Camera camera { get { return go.camera; } }
-		public Light light { get { return go.light; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
-		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
-		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component {
@@ -44,7 +29,6 @@ namespace UnityEngine {
 			get { return _enabled; }
 			set { if (_enabled != value) { _enabled = value; EngineLoop.SyncOne(this); } }
 		}
-		public bool isActiveAndEnabled { get { return isOn; } }
 	}
 
 	public class MonoBehaviour : Behaviour {
@@ -66,7 +50,6 @@ namespace UnityEngine {
 		public void StopCoroutine(IEnumerator routine) {
 			foreach (var c in EngineLoop.coroutines) if (ReferenceEquals(c.owner, this) && ReferenceEquals(c.root, routine)) c.done = true;
 		}
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
 		public void StopAllCoroutines() {
 			foreach (var c in EngineLoop.coroutines) if (ReferenceEquals(c.owner, this)) c.done = true;
 		}

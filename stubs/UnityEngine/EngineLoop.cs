@@ -29,7 +29,6 @@ namespace UnityEngine {
 				Time.frameCount++;
 				Time.udt = FixedStep;
 				Time.dt = FixedStep * Time.timeScale;
-				Time.ut += FixedStep;
 				Time.t += Time.dt;
 				foreach (var b in behaviours.ToArray())
 					if (b.isOn && !b.started) StartOne(b);
@@ -268,11 +267,10 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>Stand-in for Unity's Time: frames of EngineLoop.FixedStep unscaled seconds; realtimeSinceStartup is that
-	/// simulated unscaled time (so runs are repeatable).</summary>
+	/// <summary>Stand-in for Unity's Time: frames of EngineLoop.FixedStep unscaled seconds.</summary>
 	public static class Time {
 		static float scale = 1f;
-		internal static double t, ut;
+		internal static double t;
 		internal static float dt, udt;
 		internal static bool inFixed;
 
@@ -280,10 +278,7 @@ namespace UnityEngine {
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : dt; } }
 		public static float unscaledDeltaTime { get { return udt; } }
 		public static float smoothDeltaTime { get { return dt; } }
-		public static float fixedDeltaTime { get; set; } = EngineLoop.FixedStep;
-		public static float time { get { return (float)t; } }
-		public static float unscaledTime { get { return (float)ut; } }
-		public static float realtimeSinceStartup { get { return (float)ut; } }
+		public static float fixedDeltaTime { get; } = EngineLoop.FixedStep;
 		public static int frameCount { get; internal set; }
 	}
 }

@@ -18,9 +18,6 @@ namespace UnityEngine {
 			comps.Add(tr);
 			EngineLoop.objects.Add(this);
 		}
-		public GameObject(string name, params Type[] components) : this(name) {
-			foreach (var t in components) AddComponent(t);
-		}
 
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
@@ -39,9 +36,6 @@ namespace UnityEngine {
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
 
 		public T GetComponent<T>() {
 			foreach (var c in comps) if (c is T t && !c.destroyed) return t;
@@ -60,25 +54,6 @@ namespace UnityEngine {
 			foreach (var c in comps) if (c is T t && !c.destroyed) r.Add(t);
 			return r.ToArray();
 		}
-		public Component[] GetComponents(Type type) {
-			return comps.FindAll(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray();
-		}
-		/// <summary>Depth first over this object and its children; only active objects, as Unity.</summary>
-		public T GetComponentInChildren<T>() {
-			if (!activeInHierarchy) return default(T);
-			var t = GetComponent<T>();
-			if (t != null) return t;
-			foreach (var k in tr.kids) { t = k.go.GetComponentInChildren<T>(); if (t != null) return t; }
-			return default(T);
-		}
-		public Component GetComponentInChildren(Type type) {
-			if (!activeInHierarchy) return null;
-			var c = GetComponent(type);
-			if ((object)c != null) return c;
-			foreach (var k in tr.kids) { c = k.go.GetComponentInChildren(type); if ((object)c != null) return c; }
-			return null;
-		}
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) {
 			var r = new List<T>();
 			Collect(this, includeInactive, r);
@@ -88,14 +63,6 @@ namespace UnityEngine {
 			if (!inactive && !g.activeInHierarchy) return;
 			r.AddRange(g.GetComponents<T>());
 			foreach (var k in g.tr.kids) Collect(k.go, inactive, r);
-		}
-		public T GetComponentInParent<T>() {
-			for (var t = tr; (object)t != null; t = t.p) {
-				if (!t.go.activeInHierarchy) continue;
-				var c = t.go.GetComponent<T>();
-				if (c != null) return c;
-			}
-			return default(T);
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -116,8 +83,6 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		/// <summary>Calls the method (private too) on every script of this object that has it, enabled or not; an
 		/// inactive object receives nothing.</summary>

@@ -1,7 +1,6 @@
 // Stand-in for Unity's Application, Debug, Input, Screen, AudioListener, Camera, Light, Renderer, Material and
 // Texture (UnityEngine), plain: settings and values the game reads and writes; nothing is drawn or played.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -20,7 +19,6 @@ namespace UnityEngine {
 		}
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool isPlaying { get { return true; } }
 		/// <summary>Prints "OpenURL: url" to standard output; opens nothing.</summary>
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
 
@@ -65,12 +63,7 @@ namespace UnityEngine {
 	/// <summary>Messages go to standard error.</summary>
 	public static class Debug {
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
-		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogException(Exception exception) { EngineLoop.Report(exception); }
 	}
 
 	public static class Input {
@@ -88,17 +81,9 @@ namespace UnityEngine {
 	}
 
 	public class Camera : Behaviour {
-		public float farClipPlane = 1000f, nearClipPlane = 0.3f, fieldOfView = 60f;
+		public float farClipPlane = 1000f, fieldOfView = 60f;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
-		/// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>
-		public static Camera main {
-			get {
-				foreach (var g in EngineLoop.objects)
-					if (g.tag == "MainCamera" && g.activeInHierarchy) { var c = g.GetComponent<Camera>(); if ((object)c != null && c.enabled) return c; }
-				return null;
-			}
-		}
 		/// <summary>Perspective projection: x, y in 0..1 across the view, z the distance along the view direction.</summary>
 		public Vector3 WorldToViewportPoint(Vector3 position) {
 			var v = Quaternion.Inverse(transform.rotation) * (position - transform.position);
@@ -106,42 +91,24 @@ namespace UnityEngine {
 			if (Mathf.Abs(hh) < 1e-6f) return new Vector3(0.5f, 0.5f, v.z);
 			return new Vector3(v.x / (hh * aspect) * 0.5f + 0.5f, v.y / hh * 0.5f + 0.5f, v.z);
 		}
-		public Vector3 WorldToScreenPoint(Vector3 position) {
-			var v = WorldToViewportPoint(position);
-			return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
-		}
 	}
 
-	public class Light : Behaviour {
-		public Color color = Color.white;
-		public float intensity = 1f, range = 10f;
-	}
+	public class Light : Behaviour { }
 
 	public class Renderer : Component {
-		public bool enabled = true;
 		Material mat;
 		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
-		public Material sharedMaterial { get { return material; } set { mat = value; } }
-		/// <summary>A box of the transform's lossyScale at its position.</summary>
-		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 
 	public class MeshRenderer : Renderer { }
 
 	public class Material : Object {
-		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		public Material() { }
 		/// <summary>Unity takes shader source here; the stand-in keeps it as the material's name.</summary>
 		public Material(string contents) { name = contents; }
-		public Material(Material source) { color = source.color; foreach (var kv in source.textures) textures[kv.Key] = kv.Value; }
 		public Color color { get; set; } = Color.white;
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public void SetTexture(string propertyName, Texture texture) { textures[propertyName] = texture; }
-		public Texture GetTexture(string propertyName) { return textures.TryGetValue(propertyName, out var t) ? t : null; }
+		public void SetTexture(string propertyName, Texture texture) { }
 	}
 
-	public class Texture : Object {
-		public int width { get; set; }
-		public int height { get; set; }
-	}
+	public class Texture : Object { }
 }

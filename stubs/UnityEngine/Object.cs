@@ -1,5 +1,5 @@
 // Stand-in for Unity's Object (UnityEngine), plain: name, instance id, destroyed objects compare equal to null,
-// Destroy (queued to the end of the frame while EngineLoop.Frame runs, at once otherwise), DontDestroyOnLoad (a flag),
+// Destroy (queued to the end of the frame while EngineLoop.Frame runs, at once otherwise), DontDestroyOnLoad (a no-op),
 // FindObjectOfType/FindObjectsOfType over the live registry, Instantiate (clones a hierarchy and remaps references).
 using System;
 using System.Collections;
@@ -12,7 +12,7 @@ namespace UnityEngine {
 		static int nextId;
 		int id = ++nextId;
 		string objName = "";
-		internal bool destroyed, dying, dontDestroy;
+		internal bool destroyed, dying;
 
 		public virtual string name { get { return objName; } set { objName = value; } }
 		public int GetInstanceID() { return id; }
@@ -26,11 +26,9 @@ namespace UnityEngine {
 			return an || bn ? an && bn : ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return !IsNull(o); }
 
 		public static void Destroy(Object obj) { if (!IsNull(obj)) EngineLoop.Destroy(obj); }
-		public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) EngineLoop.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object target) { if (!IsNull(target)) target.dontDestroy = true; }
+		public static void DontDestroyOnLoad(Object target) { }
 
 		/// <summary>Components (enabled or not) of active objects, or active GameObjects, of that type.</summary>
 		public static Object[] FindObjectsOfType(Type type) {
@@ -53,31 +51,23 @@ namespace UnityEngine {
 		}
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
-		public static Object Instantiate(Object original) { return Clone(original, false, Vector3.zero, Quaternion.identity); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, true, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, false, Vector3.zero, Quaternion.identity); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original); }
 
 		// ---- cloning ----
 
-		static Object Clone(Object original, bool placed, Vector3 position, Quaternion rotation) {
+		static Object Clone(Object original) {
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			var src = original as GameObject ?? (original as Component)?.go;
-			if ((object)src == null) {
-				var copy = (Object)original.MemberwiseClone();
-				copy.id = ++nextId;
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
+			var src = (GameObject)original;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			var root = CloneTree(src, map);
 			root.name = src.name + "(Clone)";
 			foreach (var pair in new List<KeyValuePair<object, object>>(map))
 				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, map, typeof(Component));
-			root.transform.lp = placed ? position : src.transform.position;
-			root.transform.lr = placed ? rotation : src.transform.rotation;
+			root.transform.lp = src.transform.position;
+			root.transform.lr = src.transform.rotation;
 			root.transform.ls = src.transform.ls;
 			if (src.activeSelf) root.SetActive(true);
-			return (Object)map[original];
+			return root;
 		}
 
 		static GameObject CloneTree(GameObject g, Dictionary<object, object> map) {

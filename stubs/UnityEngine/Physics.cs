@@ -1,13 +1,12 @@
 // Stand-in for Unity's physics (UnityEngine: Physics, Rigidbody, Collider, BoxCollider, WheelCollider, Collision,
 // Bounds), plain: bodies move by their velocity, fall and rest on the ground plane y = 0; colliders are axis-aligned
 // boxes; a pair beginning to overlap, one of them on a rigidbody, gets OnTriggerEnter or OnCollisionEnter. No contact response.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
 
 	public static class Physics {
-		public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
+		public static Vector3 gravity { get; } = new Vector3(0, -9.81f, 0);
 		internal static HashSet<(int, int)> overlaps = new HashSet<(int, int)>();
 
 		/// <summary>One fixed step: integrate the non-kinematic bodies, then send the enter messages.</summary>
@@ -51,11 +50,7 @@ namespace UnityEngine {
 			var rb = self.attachedRigidbody;
 			var targets = new List<GameObject> { self.go };
 			if ((object)rb != null && !ReferenceEquals(rb.go, self.go)) targets.Add(rb.go);
-			object arg = other;
-			if (!trigger) {
-				var orb = other.attachedRigidbody;
-				arg = new Collision(other, orb, ((object)rb == null ? Vector3.zero : rb.velocity) - ((object)orb == null ? Vector3.zero : orb.velocity));
-			}
+			object arg = trigger ? (object)other : new Collision(other, other.attachedRigidbody);
 			foreach (var g in targets) {
 				if (!g.activeInHierarchy) continue;
 				foreach (var c in g.comps.ToArray()) {
@@ -68,23 +63,12 @@ namespace UnityEngine {
 	}
 
 	public class Rigidbody : Component {
-		public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f;
+		public float mass = 1f, maxAngularVelocity = 7f;
 		public bool useGravity = true, isKinematic;
 		public Vector3 velocity, angularVelocity;
 
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += Change(force, mode); }
-		public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
-		public void AddTorque(Vector3 torque, ForceMode mode) { if (!isKinematic) angularVelocity += Change(torque, mode); }
-
-		Vector3 Change(Vector3 f, ForceMode mode) {
-			switch (mode) {
-				case ForceMode.Force: return f * (Time.fixedDeltaTime / mass);
-				case ForceMode.Acceleration: return f * Time.fixedDeltaTime;
-				case ForceMode.Impulse: return f / mass;
-				default: return f;
-			}
-		}
+		public void AddForce(Vector3 force) { if (!isKinematic) velocity += force * (Time.fixedDeltaTime / mass); }
+		public void AddTorque(Vector3 torque) { if (!isKinematic) angularVelocity += torque * (Time.fixedDeltaTime / mass); }
 	}
 
 	public class Collider : Component {
@@ -113,19 +97,16 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>Holds the wheel values the vehicle stand-in sets and reads; takes no part in overlaps.</summary>
+	/// <summary>Holds the wheel values the game sets; takes no part in overlaps.</summary>
 	public class WheelCollider : Collider {
-		public float radius = 0.5f, suspensionDistance = 0.1f, motorTorque, brakeTorque, steerAngle, rpm;
-		public bool isGrounded;
+		public float brakeTorque, steerAngle;
 	}
 
 	public class Collision {
-		internal Collision(Collider other, Rigidbody otherBody, Vector3 relative) { collider = other; rigidbody = otherBody; relativeVelocity = relative; }
+		internal Collision(Collider other, Rigidbody otherBody) { collider = other; rigidbody = otherBody; }
 		public Collider collider { get; private set; }
 		public Rigidbody rigidbody { get; private set; }
-		public Vector3 relativeVelocity { get; private set; }
 		public GameObject gameObject { get { return (object)rigidbody != null ? rigidbody.gameObject : collider.gameObject; } }
-		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	public struct Bounds {
@@ -137,10 +118,6 @@ namespace UnityEngine {
 		public bool Intersects(Bounds b) {
 			Vector3 a0 = min, a1 = max, b0 = b.min, b1 = b.max;
 			return a0.x <= b1.x && a1.x >= b0.x && a0.y <= b1.y && a1.y >= b0.y && a0.z <= b1.z && a1.z >= b0.z;
-		}
-		public bool Contains(Vector3 p) {
-			Vector3 a0 = min, a1 = max;
-			return p.x >= a0.x && p.x <= a1.x && p.y >= a0.y && p.y <= a1.y && p.z >= a0.z && p.z <= a1.z;
 		}
 	}
 }

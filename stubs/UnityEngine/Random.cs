@@ -3,14 +3,7 @@ namespace UnityEngine
 {
 	public static class Random
 	{
-		static int _seed = System.Environment.TickCount;
-		static System.Random rng = new System.Random(_seed);
-
-		/// <summary>Setting the seed restarts the sequence, so equal seeds give equal sequences.</summary>
-		public static int seed {
-			get { return _seed; }
-			set { _seed = value; rng = new System.Random(value); }
-		}
+		static readonly System.Random rng = new System.Random(System.Environment.TickCount);
 
 		/// <summary>Between min and max, both included.</summary>
 		public static float Range(float min, float max) {
@@ -23,8 +16,5 @@ namespace UnityEngine
 			if (max <= min) return min;
 			return rng.Next(min, max);
 		}
-
-		/// <summary>Between 0 and 1, both included.</summary>
-		public static float value { get { return Range(0f, 1f); } }
 	}
 }

@@ -16,7 +16,6 @@ namespace UnityEngine {
 		public Vector3 localPosition { get { return lp; } set { lp = value; } }
 		public Quaternion localRotation { get { return lr; } set { lr = value; } }
 		public Vector3 localScale { get { return ls; } set { ls = value; } }
-		public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { lr = Quaternion.Euler(value); } }
 
 		public Vector3 position {
 			get { return (object)p == null ? lp : p.TransformPoint(lp); }
@@ -26,28 +25,25 @@ namespace UnityEngine {
 			get { return (object)p == null ? lr : p.rotation * lr; }
 			set { lr = (object)p == null ? value : Quaternion.Inverse(p.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 lossyScale { get { return (object)p == null ? ls : Vector3.Scale(p.lossyScale, ls); } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		/// <summary>Setting it keeps the world position, rotation and scale, as Unity.</summary>
-		public Transform parent { get { return p; } set { SetParent(value, true); } }
-		public Transform root { get { return (object)p == null ? this : p.root; } }
-		public void SetParent(Transform parent) { SetParent(parent, true); }
-		public void SetParent(Transform parent, bool worldPositionStays) {
-			Vector3 wp = position, ws = lossyScale;
-			Quaternion wr = rotation;
-			if ((object)p != null) p.kids.RemoveAll(k => ReferenceEquals(k, this));
-			p = parent;
-			if ((object)parent != null) parent.kids.Add(this);
-			if (worldPositionStays) {
+		public Transform parent {
+			get { return p; }
+			set {
+				Vector3 wp = position, ws = lossyScale;
+				Quaternion wr = rotation;
+				if ((object)p != null) p.kids.RemoveAll(k => ReferenceEquals(k, this));
+				p = value;
+				if ((object)value != null) value.kids.Add(this);
 				position = wp;
 				rotation = wr;
-				ls = (object)parent == null ? ws : Div(ws, parent.lossyScale);
+				ls = (object)value == null ? ws : Div(ws, value.lossyScale);
+				EngineLoop.Sync(go);
 			}
-			EngineLoop.Sync(go);
 		}
 		public int childCount { get { return kids.Count; } }
 		public Transform GetChild(int index) { return kids[index]; }
@@ -71,23 +67,9 @@ namespace UnityEngine {
 			return Div(Quaternion.Inverse(lr) * (v - lp), ls);
 		}
 		public Vector3 TransformDirection(Vector3 v) { return rotation * v; }
-		public Vector3 InverseTransformDirection(Vector3 v) { return Quaternion.Inverse(rotation) * v; }
 
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo) {
-			position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
-		}
-		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(Vector3 eulerAngles, Space relativeTo) {
-			if (relativeTo == Space.Self) lr = lr * Quaternion.Euler(eulerAngles);
-			else rotation = Quaternion.Euler(eulerAngles) * rotation;
-		}
-		public void LookAt(Transform target) { LookAt(target.position); }
-		public void LookAt(Vector3 worldPosition) {
-			var d = worldPosition - position;
-			if (d.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(d);
-		}
+		public void Translate(Vector3 translation) { position += TransformDirection(translation); }
+		public void Rotate(Vector3 eulerAngles) { lr = lr * Quaternion.Euler(eulerAngles); }
 
 		static Vector3 Div(Vector3 a, Vector3 b) {
 			return new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);

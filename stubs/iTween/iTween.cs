@@ -4,7 +4,7 @@ using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour {
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, loop }
 
 	Vector3 mStart;
 	Vector3 mEnd;
@@ -12,7 +12,6 @@ public class iTween : MonoBehaviour {
 	LoopType mLoop = LoopType.none;
 	bool mIgnoreTimeScale;
 	float mFactor;
-	float mDirection = 1f;
 
 	/// <summary>A table from alternating keys and values.</summary>
 	public static Hashtable Hash(params object[] args) {
@@ -27,14 +26,14 @@ public class iTween : MonoBehaviour {
 		iTween tween = target.AddComponent<iTween>();
 		Vector3 s = target.transform.localScale;
 		tween.mStart = s;
-		tween.mEnd = new Vector3(s.x * Arg(args, "x", 1f), s.y * Arg(args, "y", 1f), s.z * Arg(args, "z", 1f));
-		tween.mTime = Arg(args, "time", 1f);
+		tween.mEnd = new Vector3(s.x * Arg(args, "x"), s.y * Arg(args, "y"), s.z * Arg(args, "z"));
+		tween.mTime = Arg(args, "time");
 		if (args.ContainsKey("looptype")) tween.mLoop = (LoopType)args["looptype"];
 		if (args.ContainsKey("ignoretimescale")) tween.mIgnoreTimeScale = (bool)args["ignoretimescale"];
 	}
 
-	static float Arg(Hashtable args, string key, float otherwise) {
-		return args.ContainsKey(key) ? System.Convert.ToSingle(args[key]) : otherwise;
+	static float Arg(Hashtable args, string key) {
+		return args.ContainsKey(key) ? System.Convert.ToSingle(args[key]) : 1f;
 	}
 
 	/// <summary>Ends every iTween on the target where it is.</summary>
@@ -47,13 +46,10 @@ public class iTween : MonoBehaviour {
 
 	void Update() {
 		float delta = mIgnoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-		mFactor += (mTime > 0f ? delta / mTime : 1f) * mDirection;
-		if (mFactor > 1f || mFactor < 0f) {
+		mFactor += mTime > 0f ? delta / mTime : 1f;
+		if (mFactor > 1f) {
 			if (mLoop == LoopType.loop) {
 				mFactor -= Mathf.Floor(mFactor);
-			} else if (mLoop == LoopType.pingPong) {
-				mFactor = Mathf.Clamp01(mFactor > 1f ? 2f - mFactor : -mFactor);
-				mDirection = -mDirection;
 			} else {
 				transform.localScale = mEnd;
 				Stop(gameObject);
