@@ -66,6 +66,9 @@ public static partial class GameScene {
 		foreach (UI_Menus.Menu m in new UI_Menus.Menu[] { UI_Menus.Menu.GARAGE, UI_Menus.Menu.STORE, UI_Menus.Menu.SETTINGS,
 				UI_Menus.Menu.HELP, UI_Menus.Menu.REWARDS, UI_Menus.Menu.PROMO, UI_Menus.Menu.TRY_GAMES }) MenuBtn(home, m);
 		btnMenuTest = MenuBtn(home, UI_Menus.Menu.TEST);
+		// A BtnTest on the TEST button, no touch target of its own: shown with HOME, its Start hides the
+		// button in PUBLISH before a player can open the TEST menu (whose own BtnTests start only then).
+		Add<BtnTest>(btnMenuTest.gameObject, "BtnTest_HOME").btnTest = btnMenuTest;
 		foreach (Social.Url url in new Social.Url[] { Social.Url.RATE, Social.Url.WEB_SITE, Social.Url.FACEBOOK_PAGE,
 				Social.Url.GOOGLE_PLUS_PAGE, Social.Url.TWITTER, Social.Url.PRIVACY_POLICY }) SocialBtn(home, url);
 

@@ -17,7 +17,13 @@ public abstract class GameTest : IDisposable {
 	// What the engine reports on standard error: an exception a game method threw fails the test.
 	readonly StringWriter errors = new StringWriter();
 
-	protected GameTest() {
+	/// <summary>The App state the scene loads in: PUBLISH, as shipped, unless a test needs the test buttons.</summary>
+	protected bool development;
+
+	protected GameTest() : this(false) { }
+
+	protected GameTest(bool development) {
+		this.development = development;
 		saveFolder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(saveFolder);
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saveFolder);
@@ -29,7 +35,7 @@ public abstract class GameTest : IDisposable {
 	protected void Load() {
 		EngineLoop.UnloadScene();
 		ClearStaticEvents();
-		GameScene.Load(false);
+		GameScene.Load(development);
 		Frames(3);
 	}
 

@@ -19,11 +19,22 @@ public class GarageTests : ShopTest {
 		Assert.Contains("LabelCar_CAR_002: Sprinter", Show());
 		Assert.DoesNotContain("LabelCar_CAR_001", Show());
 
-		// Locked: it can't be selected until bought.
+		// Dearer than the welcome $1,000: refused, and locked it can't be selected.
+		Assert.Contains("Insufficent Fundings | LabelNotificationText: Cost: $25,000 - Total Money: $1,000", ClickNotice("BtnGarage_BUY_CAR"));
+		Assert.True(Locked(CarData.Cars.CAR_002));
 		Click("BtnGarage_SELECT_CAR");
 		Assert.Equal(CarData.Cars.CAR_001, PlayerCar);
-		Click("BtnGarage_BUY_CAR");
+
+		// With the money it takes exactly its price once; a second buy is refused and takes nothing.
+		Click("BtnActionGame_MENU_BACK");
+		EarnByTestButton();
+		Click("BtnMenu_GARAGE");
+		Click("BtnGarage_NEXT_CAR");
+		Assert.Equal("", ClickNotice("BtnGarage_BUY_CAR"));
+		Assert.Equal(1001000 - 25000, Money);
 		Assert.False(Locked(CarData.Cars.CAR_002));
+		Assert.Contains("You have already had this car", ClickNotice("BtnGarage_BUY_CAR"));
+		Assert.Equal(1001000 - 25000, Money);
 		Assert.True(Locked(CarData.Cars.CAR_003));
 		Click("BtnGarage_SELECT_CAR");
 		Assert.Equal(CarData.Cars.CAR_002, PlayerCar);
@@ -61,10 +72,5 @@ public class GarageTests : ShopTest {
 		Assert.Equal(3, Garage.currentCarListIndex);
 		Assert.Contains("LabelCar_CAR_004: Drifter", Show());
 		Assert.DoesNotContain("LabelCar_CAR_005", Show());
-
-		// Buying takes the previewed car's price from the money (none, as the purchase manager prices cars).
-		Click("BtnGarage_BUY_CAR");
-		Assert.False(Locked(CarData.Cars.CAR_004));
-		Assert.Equal(1000, Money);
 	}
 }

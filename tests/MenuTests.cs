@@ -27,6 +27,8 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void TwoNotificationsShowInTurnByTheirTimesAndARepeatShowsOnce() {
+		development = true;
+		Restart();
 		Wait(9);	// the welcome reward's notification (0.3 s in, 8 s, 0.3 s out) is over
 		Assert.Null(Note());
 		Click("BtnMenu_TEST");
@@ -128,7 +130,15 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void TestButtonsWorkAndDevelopmentHelpersRunOnlyInDevelopment() {
-		// PUBLISH, as shipped.
+		// PUBLISH, as shipped: no TEST button from the start.
+		Assert.StartsWith("no active object BtnMenu_TEST", Do("click BtnMenu_TEST"));
+		Assert.DoesNotContain("LabelFps", Show());
+		Assert.StartsWith("no active object", Do("click TakeScreenShot"));
+		Assert.Equal("", Capture(true, () => Click("BtnMenu_HELP")));
+
+		// DEVELOPMENT on the same save.
+		development = true;
+		Restart();
 		Wait(9);
 		Click("BtnMenu_TEST");
 		int money = DataCenter.Instance.gameData.totalMoney;
@@ -137,22 +147,12 @@ public class MenuTests : GameTest {
 		Click("BtnTest_NOTIFICATION");
 		Wait(1);
 		Assert.StartsWith("Hello, I am notification", Note());
-		Assert.DoesNotContain("LabelFps", Show());
-		Assert.StartsWith("no active object", Do("click TakeScreenShot"));
-		Click("BtnActionGame_MENU_BACK");
-		Assert.Equal("", Capture(true, () => Click("BtnMenu_HELP")));
-		Restart();
-		Assert.Equal(money + 1000000, DataCenter.Instance.gameData.totalMoney);
-
-		// DEVELOPMENT on the same save.
-		EngineLoop.Quit();
-		EngineLoop.UnloadScene();
-		GameScene.Load(true);
-		Frames(3);
-		Wait(1);
 		Assert.Contains("LabelFps: FPS: 60", Show());
+		Click("BtnActionGame_MENU_BACK");
 		Assert.Contains("Current menu set to: HELP", Capture(true, () => Click("BtnMenu_HELP")));
 		Click("TakeScreenShot");
 		Assert.Single(Directory.GetFiles(saveFolder, "ScreenShot_*.png"));
+		Restart();
+		Assert.Equal(money + 1000000, DataCenter.Instance.gameData.totalMoney);
 	}
 }

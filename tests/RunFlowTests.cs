@@ -4,8 +4,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>What the run tests share: a mode played as the player does (a locked one bought first with money from the
-/// test button), the screen as read, and a crashable from the game's own pools stood in the car's path.</summary>
+/// test button, so in DEVELOPMENT), the screen as read, and a crashable from the game's own pools stood in the car's path.</summary>
 public abstract class RunTest : GameTest {
+
+	protected RunTest() : base(true) { }
 
 	protected static Management M { get { return Management.Instance; } }
 	protected static GameDataObject Data { get { return DataCenter.Instance.gameData; } }

@@ -4,8 +4,10 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>What the garage, store, promo and reward tests share: money as the player earns it, and notifications as read.</summary>
+/// <summary>What the garage, store, promo and reward tests share: money as the player earns it (in DEVELOPMENT, for the test button), and notifications as read.</summary>
 public abstract class ShopTest : GameTest {
+
+	protected ShopTest() : base(true) { }
 
 	protected static int Money { get { return DataCenter.Instance.gameData.totalMoney; } }
 

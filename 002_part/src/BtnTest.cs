@@ -11,8 +11,9 @@ public class BtnTest : MonoBehaviour {
 	}
 
 	void Start(){
-		// The body is empty, so the button behaves the same in PUBLISH.
+		// In PUBLISH the TEST menu's button is hidden.
 		if (App.Instance.state == AppStates.State.PUBLISH) {
+			btnTest.gameObject.SetActive (false);
 		}
 	}
 

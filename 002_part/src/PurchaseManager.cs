@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Takes in-game money out of the saved total. Car pricing here always reports a cost of 0 and
-/// never already owned.
+/// Takes in-game money out of the saved total.
 /// </summary>
 public class PurchaseManager : GameManager 
 {
@@ -127,12 +126,12 @@ public class PurchaseManager : GameManager
 
 	public int getCarCost (int carIndex)
 	{
-		return 0;
+		return Management.Instance.garageManager.getCarByListIndex (carIndex).carCost;
 	}
 	
 	public bool isCarAlreadyPurchased (int carIndex)
 	{
-		return false;
+		return !Management.Instance.garageManager.getCarByListIndex (carIndex).isCarLocked;
 	}
 	
 	public void log (string info)
