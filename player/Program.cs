@@ -95,9 +95,11 @@ public static class TypedInput {
 		return "screen " + ui.uiScreenManager.currentScreen + ", menu " + ui.uiMenuManager.currentMenu;
 	}
 
-	/// <summary>The screen and menu, then each visible label, sprite and bar, in hierarchy order.</summary>
+	/// <summary>The screen and menu, the menu music and engine sound, then each visible label, sprite and bar, in hierarchy order.</summary>
 	public static string Show() {
 		StringBuilder sb = new StringBuilder(Where());
+		Line(sb, "menu music", OnOff(UnityEngine.Object.FindObjectOfType<SoundManager>().menuAudio));
+		Line(sb, "engine sound", OnOff(Management.Instance.vehicleManager.playerVehicle.audioParentObject));
 		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>()) {
 			if (t.parent == null) Walk(t, sb);
 		}
@@ -120,6 +122,10 @@ public static class TypedInput {
 		UIProgressBar bar = go.GetComponent<UIProgressBar>();
 		if (bar != null && bar.enabled) Line(sb, go.name, "bar " + Num(bar.value));
 		for (int i = 0; i < t.childCount; i++) Walk(t.GetChild(i), sb);
+	}
+
+	static string OnOff(GameObject audio) {
+		return audio.activeInHierarchy ? "on" : "off";
 	}
 
 	static void Line(StringBuilder sb, string name, string value) {
