@@ -206,6 +206,21 @@ public class QuestTests : FreeRunTest {
 	}
 
 	[Fact]
+	public void ASecondCarKeyPanelSlidesInAtOnceAndStays() {
+		StartFree();
+		StartQuest(QuestData.Quests.CAR_KEY);
+		Transform panel = GameObject.Find("Container_CAR_KEY").transform;
+		Wait(1.2f);
+		Assert.Equal(200, panel.localPosition.y);    // in; it stays 3 s, then slides out
+		WindDown();
+		StartQuest(QuestData.Quests.CAR_KEY);
+		Wait(1.2f);
+		Assert.Equal(200, panel.localPosition.y);
+		Wait(2);
+		Assert.True(panel.gameObject.activeInHierarchy);
+	}
+
+	[Fact]
 	public void EachQuestPaysItsOwnMoneyAndScore() {
 		StartFree();
 		// Taxi: 7 and 50 per whole 100 between pickup and destination.

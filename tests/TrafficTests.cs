@@ -29,6 +29,14 @@ public class TrafficTests : RunTest {
 	}
 
 	[Fact]
+	public void CarsSentIntoALaneSometimesSpeedItUp() {
+		Play(GamePlayModes.Mode.TRAFFIC);
+		Brake(true);
+		// Difficulty only slows lanes: a lane above its first speed was sped up by a car sent into it.
+		Assert.True(WaitFor(() => M.trafficManager.trafficLanes.Any(l => l.laneSpeed > l.laneSpeedOriginal), 40));
+	}
+
+	[Fact]
 	public void EachCarCrashesOnceTheRunLastsTheAllowanceAndAHardCrashEndsItAtOnce() {
 		Play(GamePlayModes.Mode.TRAFFIC);
 		Brake(true);

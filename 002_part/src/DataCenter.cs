@@ -69,7 +69,7 @@ public class DataCenter : Manager {
 	/// other scenes never run setUp.
 	/// </summary>
 	private void Awake(){
-		if (mInstance == null){
+		if (mInstance == null || mInstance == this){
 			mInstance = this;
 			DontDestroyOnLoad(this.gameObject);
 		}else{

@@ -26,17 +26,14 @@ public class DetectorAttachment : MonoBehaviour {
                     {
                         if(activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.ANY)
                         {
-                            // The layer test uses equality, so it matches only when detectionLayer
-                            // is exactly this one layer bit. A mask with several layers never
-                            // matches.
-                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || (1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)
+                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0)
                             {
                                 activeDetectorsList[i].collided(collision.gameObject);
                             }
                         }
                         else if(activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.LAYER)
                         {
-                            if ((1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)
+                            if (((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0)
                             {
                                 activeDetectorsList[i].collided(collision.gameObject);
                             }
@@ -70,14 +67,14 @@ public class DetectorAttachment : MonoBehaviour {
                     {
                         if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.ANY)
                         {
-                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || (1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)
+                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0)
                             {
                                 activeDetectorsList[i].collided(collision.gameObject);
                             }
                         }
                         else if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.LAYER)
                         {
-                            if ((1 << collision.gameObject.layer) == activeDetectorsList[i].detectionLayer)
+                            if (((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0)
                             {
                                 activeDetectorsList[i].collided(collision.gameObject);
                             }

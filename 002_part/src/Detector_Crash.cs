@@ -45,7 +45,7 @@ public class Detector_Crash : Detector {
         {
             // An object counts once: marking it isCrashed blocks repeat crashes and also blocks a
             // later near miss on it.
-            if (!crashable.isCrashed && crashable.isCrashAvailable)
+            if (!crashable.isCrashed && crashable.isCrashAvailable && !isIgnoreCrash)
             {
                 collisonCounter++;
                 DataCenter.Instance.gameData.currentCrash ++;

@@ -117,7 +117,7 @@ public class DropItemManager : GamePlayManager, IDifficultableManager {
 
            // The pivot gets a random yaw of −30 to 29 degrees, which changes the throw direction
            // of this drop and later ones.
-           pivot.rotation = Quaternion.Euler(pivot.rotation.x, Random.Range(-30, 30), pivot.rotation.z);
+           pivot.rotation = Quaternion.Euler(pivot.rotation.eulerAngles.x, Random.Range(-30, 30), pivot.rotation.eulerAngles.z);
 
            float vehicleSpeed = Management.Instance.vehicleManager.playerVehicle.speed;
 

@@ -18,7 +18,10 @@ public class GameEndManager : GamePlayManager
 	{
 		for (int i = 0; i < activeGameEndsList.Count; i++)
 		{
-			activeGameEndsList[i].updateGameEnd();
+			if (!pausedGameEndsList.Contains(activeGameEndsList[i]))
+			{
+				activeGameEndsList[i].updateGameEnd();
+			}
 		}
 	}
 	
@@ -64,8 +67,8 @@ public class GameEndManager : GamePlayManager
 	}
 	
 	/// <summary>
-	/// Pausing only hides the object and records it; the end stays in the active list and keeps its
-	/// event subscriptions and per-frame update.
+	/// Pausing hides the object, records it and drops its event subscriptions and per-frame update;
+	/// the end stays in the active list, and resuming subscribes it again.
 	/// </summary>
 	public void pauseGameEnd(GameEnds.End endType, bool pause)
 	{
@@ -80,6 +83,7 @@ public class GameEndManager : GamePlayManager
 				if (!pausedGameEndsList.Contains(gameEnd))
 				{
 					pausedGameEndsList.Add(gameEnd);
+					gameEnd.unsubscribeEvents();
 				}
 			}	
 			else
@@ -89,13 +93,14 @@ public class GameEndManager : GamePlayManager
 				if (pausedGameEndsList.Contains(gameEnd))
 				{
 					pausedGameEndsList.Remove(gameEnd);
+					gameEnd.subscribeEvents();
 				}
 			}	
 		}
 	}
 	
 	/// <summary>
-	/// Both true and false pause every end; the flag value does not change which ends are paused.
+	/// True pauses every end in use, false resumes them.
 	/// </summary>
 	public void goGodMode (bool godMode)
 	{
@@ -103,7 +108,7 @@ public class GameEndManager : GamePlayManager
 		
 		for (int i = 0; i < gameEndsList.Length; i++)
 		{
-			pauseGameEnd(gameEndsList[i].gameEndType, true);
+			pauseGameEnd(gameEndsList[i].gameEndType, godMode);
 		}
 	}
 	

@@ -90,9 +90,8 @@ public class QuestFlag : Quest
 	
 	private void findNextFlag()
 	{
-		// The check is inclusive, so with 5 flags to take a sixth is still placed before
-		// completion.
-		if (currentNumberOfFlagsTook <= numberOfFlagsToTake)
+		// Flags are placed until numberOfFlagsToTake have been, then the quest completes.
+		if (currentNumberOfFlagsTook < numberOfFlagsToTake)
 		{
 			Transform nextFlagPoint = getNextFlagPoint();
 

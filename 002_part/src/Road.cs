@@ -16,7 +16,7 @@ public class Road : MonoBehaviour {
     /// <summary>
     /// Decorations start hidden; a pooled segment is decorated only by the randomize calls.
     /// </summary>
-    void Start(){
+    void Awake(){
         setActiveRandomAll(false);
     }
 

@@ -37,9 +37,9 @@ public class SettingsManager : MonoBehaviour {
     }
     
     private void Awake() {
-        // The first instance wins. Later duplicates, for example from reloading a scene, destroy
-        // their whole GameObject.
-        if (mInstance == null) {
+        // The first instance wins (also one the getter found before this Awake). Later duplicates,
+        // for example from reloading a scene, destroy their whole GameObject.
+        if (mInstance == null || mInstance == this) {
             mInstance = this;          
             setUp();
             DontDestroyOnLoad(gameObject);

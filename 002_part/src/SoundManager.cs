@@ -24,7 +24,7 @@ public class SoundManager : GameManager {
 
 	}
 	
-	void OnDisable()
+	void OnDestroy()
 	{
 		UI_Screen.onUIScreenOpened -= setScreenAudio;
 	}

@@ -12,11 +12,8 @@ public class TrafficManager : GamePlayManager, IDifficultableManager {
     public TrafficLane[] trafficLanes;
     public TrafficVehicle[] trafficVehicles;
 
-    /// <summary>
-    /// Names are inverted: minSpeed 50 acts as the lower bound and maxSpeed 20 as the upper.
-    /// </summary>
-    private float minSpeed = 50;
-    private float maxSpeed = 20;
+    private float minSpeed = 20;
+    private float maxSpeed = 50;
     private float minTime = 0;
     private float maxTime = 5;
     private float createTime = 3;
@@ -79,8 +76,7 @@ public class TrafficManager : GamePlayManager, IDifficultableManager {
         int rand = Random.Range(0, 100);
         if (rand < 50){
             float speed = lane.laneSpeed;
-            // With 25% chance speed rises by 15, applied only while the result stays under 20; the
-            // lane clamp keeps speeds at least 20, so this branch never changes a lane.
+            // With 25% chance speed rises by 15, applied only while the result stays under 50.
             if (rand < 25){
                 speed += 15;
                 if(speed < maxSpeed){
@@ -88,7 +84,7 @@ public class TrafficManager : GamePlayManager, IDifficultableManager {
                 }
             }
             else{
-                // With 25% chance speed drops by 5, applied only while the result stays above 50.
+                // With 25% chance speed drops by 5, applied only while the result stays above 20.
                 speed -= 5;
                 if (speed > minSpeed){
                     lane.setLaneSpeed(speed);
@@ -175,8 +171,8 @@ public class TrafficManager : GamePlayManager, IDifficultableManager {
         base.reset();
         resetTrafficVehicleColors();
         minTime = 0;
-        minSpeed = 50;
-        maxSpeed = 20;
+        minSpeed = 20;
+        maxSpeed = 50;
         maxTime = 5;
         createTime = 3;
         timerCreate = 0;

@@ -78,7 +78,9 @@ public class UI_GamePlay_QuestInfo : UI_GamePlayPart {
 	/// questAndAnimationFullyEnded hides it once that finishes.
 	/// </summary>
 	public void questCompleted (Quest quest){
-		if (currentQuestInfo != null){
+		// A quest that completes as it starts (car key, chest) leaves its panel current after it
+		// has ended; that panel is not stopped again.
+		if (currentQuestInfo != null && currentQuestInfo.isActive){
 			currentQuestInfo.stop();
 			currentQuestInfo.isActive = false;
 			

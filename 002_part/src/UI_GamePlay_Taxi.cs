@@ -100,7 +100,7 @@ public class UI_GamePlay_Taxi : UI_GamePlayPart {
 			}
 			else if (countDown - carried < 0)
 			{
-				progressBar.value = 0;
+				progressBar.value = 1;
 			}
 		}
 	} 

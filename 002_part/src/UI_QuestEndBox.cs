@@ -63,6 +63,8 @@ public class UI_QuestEndBox : UI_QuestInfo {
 		// them again.
 		tweenPosition01.RemoveOnFinished(eventDelegate01);
 		tweenPosition02.RemoveOnFinished(eventDelegate02);
+		// The shared tween's delay is cleared, so the next slide-in does not wait.
+		tweenPosition02.delay = 0;
 		
 		uiGamePlayQuestInfo.questEndBoxAnimationCompleted();
 	}

@@ -63,6 +63,8 @@ public class UI_QuestInfo_CarKey : UI_QuestInfo {
 		reset();
 		tweenPosition.RemoveOnFinished(eventDelegate);
 		tweenPosition02.RemoveOnFinished(eventDelegate02);
+		// The shared tween's delay is cleared, so the next slide-in does not wait.
+		tweenPosition02.delay = 0;
 		
 		// Passing false means no reward box follows this panel.
 		uiGamePlayQuestInfo.questAndAnimationFullyEnded(this, false);

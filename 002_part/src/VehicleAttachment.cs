@@ -55,6 +55,7 @@ public class VehicleAttachment: MonoBehaviour
 
 	public bool isWaitingForPhysicReset;
 	public bool isWaitingForPhysicGarageReset;
+	private IEnumerator physicResetRoutine;
 
 	//*********************** monobehaviour ***********************
 
@@ -215,7 +216,7 @@ public class VehicleAttachment: MonoBehaviour
 			transform.position = new Vector3(startPosition.x, startPosition.y, startPosition.z);
 
 			// After one second the coroutine restores gravity, dynamic physics and CarControl.
-			StartCoroutine(waitPhysicReset());
+			StartCoroutine(physicResetRoutine = waitPhysicReset());
 		}
 	}
 
@@ -295,7 +296,7 @@ public class VehicleAttachment: MonoBehaviour
 		bestDriftTime = 0;
 		bestAirTime = 0;
 	
-		StopCoroutine(waitPhysicReset());
+		StopCoroutine(physicResetRoutine);
 
 		// Physics and CarControl are restored directly here and do not wait for the coroutine to
 		// end.

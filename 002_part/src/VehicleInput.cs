@@ -179,5 +179,8 @@ public class VehicleInput : InputGamePlayManager
 		motorInputFinal = 0;
 		isSteerButtonGasPressing = false;
         isSteerButtonReversePressing = false;
+
+		brakeInput = 0;
+		isBreakButtonPressing = false;
 	}
 }
