@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class AdvertisementData : DataObject
 {
-    public const string endPrefix = "_AdvertisementsData";
+    public const string keySuffix = "_AdvertisementsData";
 
-    public const string KEY_BOOL_ADS_ACTIVE = "KeyAdsActive" + endPrefix;
+    public const string KEY_BOOL_ADS_ACTIVE = "KeyAdsActive" + keySuffix;
 
     //..
     [Header("AdvertisementData")]

@@ -27,11 +27,11 @@ public class AppAnalyticsData : DataObjectDictionaryEnum
         GPM_OBSTACLE_PLAYED,
     }
 
-    public const string endPrefix = "_AppAnalyticsData";
+    public const string keySuffix = "_AppAnalyticsData";
 
-    public const string KEY_LIST_COUNT_UNIVERSAL = "KeyAppAnlyCountUniversal" + endPrefix;
+    public const string KEY_LIST_COUNT_UNIVERSAL = "KeyAppAnlyCountUniversal" + keySuffix;
 
-    public const string KEY_LIST_COUNT_GAME_PLAY = "KeyAppAnlyCountGamePlay" + endPrefix;
+    public const string KEY_LIST_COUNT_GAME_PLAY = "KeyAppAnlyCountGamePlay" + keySuffix;
 
     //..
     [Header("AppAnalyticsData")]

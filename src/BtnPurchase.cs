@@ -30,11 +30,11 @@ public class BtnPurchase : MonoBehaviour
 	private void purchaseCar()
 	{
 		// The car index is always 0 here.
-		int i = 0;
+		int carIndex = 0;
 		// The garage is updated only after a successful purchase.
-		if (Management.Instance.purchaseManager.purchaseCar(i))
+		if (Management.Instance.purchaseManager.purchaseCar(carIndex))
 		{
-			updateUIGarage(i);
+			updateUIGarage(carIndex);
 		}
 	}
 

@@ -36,9 +36,9 @@ public class CarData : DataObjectDictionaryEnum
         CAR_025,
     }
 
-    public const string endPrefix = "_CarData";
+    public const string keySuffix = "_CarData";
 
-    public const string KEY_LIST_CAR_LOCKED = "KeyCarLocked" + endPrefix;
+    public const string KEY_LIST_CAR_LOCKED = "KeyCarLocked" + keySuffix;
 
     //..
     [Header("CarData")]

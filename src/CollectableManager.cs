@@ -12,7 +12,7 @@ public class CollectableManager : GamePlayManager {
     private List<GameObject> activeItems;
     public GameObject[] creationLines;
 
-    private float currentTimer;
+    private float spawnInterval;
     private float timer;
     public int minAmount = 2;
     public int maxAmount = 6;
@@ -43,11 +43,11 @@ public class CollectableManager : GamePlayManager {
     private void updateCollectableObjects()
     {
         timer += Time.deltaTime;
-        if (timer >= currentTimer)
+        if (timer >= spawnInterval)
         {
             // Float Random.Range includes both ends, so the next wait is anywhere from minTime to
             // maxTime seconds.
-            currentTimer = Random.Range(minTime, maxTime);
+            spawnInterval = Random.Range(minTime, maxTime);
             timer = 0;
             // The timer restarts even when nothing spawns, so a slow player (speed 90 or less)
             // simply skips that cycle.
@@ -105,14 +105,14 @@ public class CollectableManager : GamePlayManager {
             int rndAmount = Random.Range(minAmount, maxAmount);
             int rndLineIndex = Random.Range(0, creationLines.Length);
             Transform line = creationLines[rndLineIndex].transform;
-            float plus = 0;
+            float offsetX = 0;
             for (int i = 0; i < rndAmount; i++)
             {
                 collectableObject = PM.spawn("CollectableObjects", collectableObjects[Random.Range(0, collectableObjects.Length)]).transform;
-                collectableObject.position = new Vector3(player.position.x + distanceToCreate + plus, line.position.y, line.position.z);
+                collectableObject.position = new Vector3(player.position.x + distanceToCreate + offsetX, line.position.y, line.position.z);
                 // Items are spaced 7 units along x. A run of 3 sits at +200, +207 and +214 ahead
                 // of the player.
-                plus += 7;
+                offsetX += 7;
                 activeItems.Add(collectableObject.gameObject);
             }
         }

@@ -133,15 +133,14 @@ public class DataObjectDictionaryEnum : DataObject
     {
         //Search all enums for this data for mathing name
         Array values = Enum.GetValues(enumReference.GetType());
-        foreach (T unit in values)
+        foreach (T enumValue in values)
         {
-            string name = unit.ToString();
-            if (name.Equals(enumElementName))
+            if (enumValue.ToString().Equals(enumElementName))
             {
                 if (isLogDetailed) log("Found matching enum for " + enumElementName);
 
                 //Set data
-                enumReference = unit;
+                enumReference = enumValue;
                 break;
             }
         }

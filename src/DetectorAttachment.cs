@@ -54,7 +54,7 @@ public class DetectorAttachment : MonoBehaviour {
         
     }
 
-    void OnTriggerEnter(Collider collision)
+    void OnTriggerEnter(Collider other)
     {
         if (isActive)
         {
@@ -63,27 +63,27 @@ public class DetectorAttachment : MonoBehaviour {
                 // Same filtering as OnCollisionEnter, but for trigger contacts.
                 if (activeDetectorsList[i].collisionType == Detectors.CollisionType.TRIGGER_ENTER || activeDetectorsList[i].collisionType == Detectors.CollisionType.ANY)
                 {
-                    if (!activeDetectorsList[i].isObjectIgnored(collision.gameObject))
+                    if (!activeDetectorsList[i].isObjectIgnored(other.gameObject))
                     {
                         if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.ANY)
                         {
-                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0)
+                            if (other.gameObject.tag == activeDetectorsList[i].tagCollisionObject || ((1 << other.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0)
                             {
-                                activeDetectorsList[i].collided(collision.gameObject);
+                                activeDetectorsList[i].collided(other.gameObject);
                             }
                         }
                         else if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.LAYER)
                         {
-                            if (((1 << collision.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0)
+                            if (((1 << other.gameObject.layer) & activeDetectorsList[i].detectionLayer) != 0)
                             {
-                                activeDetectorsList[i].collided(collision.gameObject);
+                                activeDetectorsList[i].collided(other.gameObject);
                             }
                         }
                         else if (activeDetectorsList[i].collisionLevel == Detectors.CollisionLevel.TAG)
                         {
-                            if (collision.gameObject.tag == activeDetectorsList[i].tagCollisionObject)
+                            if (other.gameObject.tag == activeDetectorsList[i].tagCollisionObject)
                             {
-                                activeDetectorsList[i].collided(collision.gameObject);
+                                activeDetectorsList[i].collided(other.gameObject);
                             }
                         }
                     }

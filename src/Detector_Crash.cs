@@ -6,7 +6,7 @@ using UnityEngine;
 public class Detector_Crash : Detector {
 
     public bool isIgnoreCrash = false;
-    private float timerIgnoreCrash;
+    private float ignoreCrashDuration;
     private float timer;
     public static event Detector_CrashEventHandler onObjectCrashed;
     public delegate void Detector_CrashEventHandler(GameObject crasher, GameObject crashedObject, int crashCounter);
@@ -16,8 +16,8 @@ public class Detector_Crash : Detector {
         if (isIgnoreCrash)
         {
            timer +=  Time.deltaTime;
-           // The flag clears once timerIgnoreCrash seconds have passed since it was set.
-           if (timer > timerIgnoreCrash)
+           // The flag clears once ignoreCrashDuration seconds have passed since it was set.
+           if (timer > ignoreCrashDuration)
            {
                isIgnoreCrash = false;
                timer = 0;
@@ -28,7 +28,7 @@ public class Detector_Crash : Detector {
     public void startIgnoreCrash(float timeToIgnore)
     {
         isIgnoreCrash = true;
-        timerIgnoreCrash = timeToIgnore;
+        ignoreCrashDuration = timeToIgnore;
     }
 
     public override void collided(GameObject go)

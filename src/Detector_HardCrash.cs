@@ -11,7 +11,7 @@ public class Detector_HardCrash : Detector {
     public bool isHardCrashed = false;
 
     public static event HardCrashDetectorEventHandler onObjectHardCrashed;
-    public delegate void HardCrashDetectorEventHandler(GameObject crasher, GameObject crashedObject, int x);
+    public delegate void HardCrashDetectorEventHandler(GameObject crasher, GameObject crashedObject, int crashCounter);
 
     // Update is called once per frame
     void Update()

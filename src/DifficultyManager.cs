@@ -17,9 +17,9 @@ public class DifficultyManager : GamePlayManager {
         difficultableManagersList = new List<IDifficultableManager>();
     }
 
-    public void addManager(IDifficultableManager idm)
+    public void addManager(IDifficultableManager manager)
     {
-        difficultableManagersList.Add(idm);
+        difficultableManagersList.Add(manager);
         managerCount = difficultableManagersList.Count;
     }
 

@@ -105,13 +105,13 @@ public class DropItemManager : GamePlayManager, IDifficultableManager {
 
     public void createDropItem(Transform pivot)
     {
-        Transform iT = PM.spawn("DropItemPool", dropItemList[Random.Range(0, dropItemList.Length)]).transform;
-        iT.position = new Vector3(pivot.position.x, pivot.position.y, pivot.position.z);
-        iT.rotation = Quaternion.Euler(Random.Range(0, 360), Random.Range(0, 360), Random.Range(0, 360));
-        if (iT.rigidbody != null)
+        Transform item = PM.spawn("DropItemPool", dropItemList[Random.Range(0, dropItemList.Length)]).transform;
+        item.position = new Vector3(pivot.position.x, pivot.position.y, pivot.position.z);
+        item.rotation = Quaternion.Euler(Random.Range(0, 360), Random.Range(0, 360), Random.Range(0, 360));
+        if (item.rigidbody != null)
         {
-           iT.rigidbody.velocity = Vector3.zero;
-           iT.rigidbody.angularVelocity = Vector3.zero;
+           item.rigidbody.velocity = Vector3.zero;
+           item.rigidbody.angularVelocity = Vector3.zero;
 
            
 
@@ -150,21 +150,21 @@ public class DropItemManager : GamePlayManager, IDifficultableManager {
                distanceFromGround = 5;
            }
            // The force is scaled by mass, so items of any weight reach the same speed.
-           iT.rigidbody.AddForce((-pivot.right) * (float)(Random.Range(minPower, maxPower)) * iT.rigidbody.mass);
-           iT.rigidbody.AddTorque(new Vector3(40.0f, 40.0f, 40.0f) * (float)(Random.Range(minPower, maxPower)) * iT.rigidbody.mass);
+           item.rigidbody.AddForce((-pivot.right) * (float)(Random.Range(minPower, maxPower)) * item.rigidbody.mass);
+           item.rigidbody.AddTorque(new Vector3(40.0f, 40.0f, 40.0f) * (float)(Random.Range(minPower, maxPower)) * item.rigidbody.mass);
         }
 
-        Crashable c = iT.GetComponent<Crashable>();
-        if (c != null)
+        Crashable crashable = item.GetComponent<Crashable>();
+        if (crashable != null)
         {
             // Clears isCrashed so a reused item can be crashed or near-missed again.
-            c.isCrashed = false;
+            crashable.isCrashed = false;
         }
 
 
-        activeDroppedItems.Add(iT.gameObject);
+        activeDroppedItems.Add(item.gameObject);
         droppedItemCount++;
-        log("Created drop item: " + iT.name );
+        log("Created drop item: " + item.name );
 
     }
 

@@ -5,29 +5,29 @@ using UnityEngine;
 /// </summary>
 public class GameDataObject : DataObject
 {
-    public const string endPrefix = "_GameData";
+    public const string keySuffix = "_GameData";
 
-    public const string KEY_INT_TOTAL_SCORE = "KeyTotalScore" + endPrefix;
+    public const string KEY_INT_TOTAL_SCORE = "KeyTotalScore" + keySuffix;
 
-    public const string KEY_INT_TOTAL_MONEY = "KeyTotalMoney" + endPrefix;
+    public const string KEY_INT_TOTAL_MONEY = "KeyTotalMoney" + keySuffix;
 
-    public const string KEY_FLOAT_TOTAL_DISTANCE = "KeyTotalDistance" + endPrefix;
+    public const string KEY_FLOAT_TOTAL_DISTANCE = "KeyTotalDistance" + keySuffix;
 
-    public const string KEY_INT_BEST_SPEED = "KeyBestSpeed" + endPrefix;
+    public const string KEY_INT_BEST_SPEED = "KeyBestSpeed" + keySuffix;
 
-    public const string KEY_FLOAT_BEST_DISTANCE = "KeyBestDistance" + endPrefix;
+    public const string KEY_FLOAT_BEST_DISTANCE = "KeyBestDistance" + keySuffix;
 
-    public const string KEY_INT_BEST_OBJECT_COLLECTED = "KeyBestObjectCollected" + endPrefix;
+    public const string KEY_INT_BEST_OBJECT_COLLECTED = "KeyBestObjectCollected" + keySuffix;
 
-    public const string KEY_FLOAT_BEST_DRIFT_TIME = "KeyBestDriftTime" + endPrefix;
+    public const string KEY_FLOAT_BEST_DRIFT_TIME = "KeyBestDriftTime" + keySuffix;
 
     /// <summary>
     /// The key text, spelling included, is part of the saved data. Changing it leaves the old value
     /// unread.
     /// </summary>
-    public const string KEY_FLOAT_BEST_AIR_TIME = "KetBestAirTime" + endPrefix;
+    public const string KEY_FLOAT_BEST_AIR_TIME = "KetBestAirTime" + keySuffix;
 
-    public const string KEY_INT_BEST_SCORE = "KeyBestScore" + endPrefix;
+    public const string KEY_INT_BEST_SCORE = "KeyBestScore" + keySuffix;
 
     //..
 

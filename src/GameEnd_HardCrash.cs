@@ -16,7 +16,7 @@ public class GameEnd_HardCrash : GameEnd
 	}
 	
 	
-	public void hardCrash(GameObject crasher, GameObject crashedObject, int x)
+	public void hardCrash(GameObject crasher, GameObject crashedObject, int crashCounter)
 	{
 		endGame(true);
 	}

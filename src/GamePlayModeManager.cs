@@ -64,22 +64,22 @@ public class GamePlayModeManager : GameManager
 	/// </summary>
 	public GamePlayMode getGamePlayMode(GamePlayModes.Mode modeType)
 	{
-		GamePlayMode giveMode = null;
+		GamePlayMode foundMode = null;
 		for(int i = 0; i < gamePlayModesList.Length; i++)
 		{
 			if(gamePlayModesList[i].gamePlayModeType == modeType)
 			{
-				giveMode = gamePlayModesList [i];
+				foundMode = gamePlayModesList [i];
 				break;
 			}
 		}
 
-		if(giveMode == null)
+		if(foundMode == null)
 		{
 			log ("NULL game play mode: " + modeType.ToString() + ". Please set game play mode, and check all other modes");
 		}
 
-		return giveMode;
+		return foundMode;
 	}
 
 	public override void reset ()

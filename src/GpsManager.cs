@@ -42,11 +42,11 @@ public class GpsManager : GamePlayManager {
 	}
 
 	private void pointArrow() {
-		Vector3 car = Management.Instance.vehicleManager.playerVehicle.playerPoint.position;
-		gpsArrow.position = new Vector3(car.x, car.y + arrowHeight, car.z);
+		Vector3 carPosition = Management.Instance.vehicleManager.playerVehicle.playerPoint.position;
+		gpsArrow.position = new Vector3(carPosition.x, carPosition.y + arrowHeight, carPosition.z);
 
-		float x = target.position.x - car.x;
-		float z = target.position.z - car.z;
+		float x = target.position.x - carPosition.x;
+		float z = target.position.z - carPosition.z;
 		if (x != 0 || z != 0) {
 			gpsArrow.rotation = Quaternion.Euler(0, Mathf.Atan2(x, z) * Mathf.Rad2Deg, 0);
 		}

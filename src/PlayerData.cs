@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public class PlayerData : DataObjectDictionaryEnum
 {
-    public const string endPrefix = "_PlayerData";
+    public const string keySuffix = "_PlayerData";
 
-    public const string KEY_INT_PLAYER_CAR = "KeyPlayerCar" + endPrefix;
+    public const string KEY_INT_PLAYER_CAR = "KeyPlayerCar" + keySuffix;
 
-    public const string KEY_INT_PLAYER_CRASH_ALLOWANCE = "KeyPlayerCrashAllowance" + endPrefix;
+    public const string KEY_INT_PLAYER_CRASH_ALLOWANCE = "KeyPlayerCrashAllowance" + keySuffix;
 
     //..
 

@@ -18,9 +18,9 @@ public class PromoData : DataObjectDictionaryEnum
         P7dddd
     }
 
-    public const string endPrefix = "_PromoData";
+    public const string keySuffix = "_PromoData";
 
-    public const string KEY_LIST_PROMO = "KeyPromoList" + endPrefix;
+    public const string KEY_LIST_PROMO = "KeyPromoList" + keySuffix;
 
     //..
 

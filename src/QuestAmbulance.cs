@@ -52,7 +52,7 @@ public class QuestAmbulance : Quest, IHasQuestDestination
 	/// <summary>
 	/// These parameters let it be used as a crash-detector style handler for the hospital trigger.
 	/// </summary>
-	public void endQuestByDestinationReach(GameObject a, GameObject b, int c)
+	public void endQuestByDestinationReach(GameObject crasher, GameObject crashedObject, int crashCounter)
 	{
 		completeQuest(true);
 	}
@@ -102,10 +102,10 @@ public class QuestAmbulance : Quest, IHasQuestDestination
 			}
 			else
 			{
-				float distance = Vector3.Distance(hospitalsList[i].position, spawnPointQuestTaken.position);
-				float distance2 = Vector3.Distance(destinationPoint.position, spawnPointQuestTaken.position);
+				float candidateDistance = Vector3.Distance(hospitalsList[i].position, spawnPointQuestTaken.position);
+				float closestDistance = Vector3.Distance(destinationPoint.position, spawnPointQuestTaken.position);
 				
-				if (distance < distance2)
+				if (candidateDistance < closestDistance)
 				{
 					destinationPoint = hospitalsList[i];
 				}

@@ -24,9 +24,9 @@ public class QuestData : DataObjectDictionaryEnum
         CHEST
     }
 
-    public const string endPrefix = "_QuestData";
+    public const string keySuffix = "_QuestData";
 
-    public const string KEY_LIST_COUNT_QUEST_COMPLETED = "KeyQuestCompleted" + endPrefix;
+    public const string KEY_LIST_COUNT_QUEST_COMPLETED = "KeyQuestCompleted" + keySuffix;
 
     //..
     [Header("QuestData")]

@@ -145,10 +145,10 @@ public class QuestFlag : Quest
 				{
 					// Distance is always measured from the pickup point, so flags move outward
 					// from it, not from the last flag.
-					float distance = Vector3.Distance(spawnPointsToUseForFlags[i].position, spawnPointQuestTaken.position);
-					float distance2 = Vector3.Distance(nextFlagPoint.position, spawnPointQuestTaken.position);
+					float candidateDistance = Vector3.Distance(spawnPointsToUseForFlags[i].position, spawnPointQuestTaken.position);
+					float closestDistance = Vector3.Distance(nextFlagPoint.position, spawnPointQuestTaken.position);
 				
-					if (distance < distance2)
+					if (candidateDistance < closestDistance)
 					{
 						nextFlagPoint = spawnPointsToUseForFlags[i];
 					}

@@ -27,17 +27,17 @@ public class RewardData : DataObjectDictionaryEnum
         COMPLETE_QUEST_FLAG,
     }
 
-    public const string endPrefix = "_RewardData";
+    public const string keySuffix = "_RewardData";
 
-    public const string KEY_BOOL_REWARDS_FIRSTIMECALCULATION = "KeyRewardsFirstTimeCalculation" + endPrefix;
+    public const string KEY_BOOL_REWARDS_FIRSTIMECALCULATION = "KeyRewardsFirstTimeCalculation" + keySuffix;
 
-    public const string KEY_LIST_REWARDS = "KeyRewards" + endPrefix;
+    public const string KEY_LIST_REWARDS = "KeyRewards" + keySuffix;
 
-    public const string KEY_LIST_REWARDS_MULTIPLIER = "KeyRewardsMultiplier" + endPrefix;
+    public const string KEY_LIST_REWARDS_MULTIPLIER = "KeyRewardsMultiplier" + keySuffix;
 
-    public const string KEY_LIST_REWARDS_NEW_TARGET = "KeyRewardsNewTarget" + endPrefix;
+    public const string KEY_LIST_REWARDS_NEW_TARGET = "KeyRewardsNewTarget" + keySuffix;
 
-    public const string KEY_LIST_REWARDS_OLD_TARGET = "KeyRewardsOldTarget" + endPrefix;
+    public const string KEY_LIST_REWARDS_OLD_TARGET = "KeyRewardsOldTarget" + keySuffix;
 
     //..
 

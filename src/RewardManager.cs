@@ -97,20 +97,20 @@ public class RewardManager : GameManager {
 	public Reward getReward(RewardData.Reward rewardType){
 		// Returns the first match, or null when the type is not listed or is disabled; callers
 		// must check.
-		Reward rwrd = null;
+		Reward reward = null;
 
 		for (int i = 0; i < rewardsList.Count; i++) {
 			if (rewardsList [i].reward == rewardType) {
-				rwrd = rewardsList [i];
+				reward = rewardsList [i];
 				break;
 			}
 		}
 
-		if (rwrd == null) {
+		if (reward == null) {
 			log ("NULL reward: " + rewardType.ToString() + ". Please check rewards list, add the reward to list");
 		}
 
-		return rwrd;
+		return reward;
 	}
 
 	private void log(string info){

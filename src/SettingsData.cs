@@ -28,13 +28,13 @@ public class SettingsData : DataObjectDictionaryEnum
         LEFT
     }
 
-    public const string endPrefix = "_SettingsData";
+    public const string keySuffix = "_SettingsData";
 
-    public const string KEY_INT_WORLD_DRAW_DISTANCE = "KeyWorldDrawDistance" + endPrefix;
+    public const string KEY_INT_WORLD_DRAW_DISTANCE = "KeyWorldDrawDistance" + keySuffix;
 
-    public const string KEY_INT_VEHICLE_CONTROL = "KeyVehicleControl" + endPrefix;
+    public const string KEY_INT_VEHICLE_CONTROL = "KeyVehicleControl" + keySuffix;
 
-    public const string KEY_INT_HAND_MAIN = "KeyHandMain" + endPrefix;
+    public const string KEY_INT_HAND_MAIN = "KeyHandMain" + keySuffix;
 
     //..
 

@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class SocialData : DataObject
 {
-    public const string endPrefix = "_SocialData";
+    public const string keySuffix = "_SocialData";
 
-    public const string KEY_BOOL_RATED = "KeyAppRated" + endPrefix;
+    public const string KEY_BOOL_RATED = "KeyAppRated" + keySuffix;
 
     //..
     [Header("SocialData")]

@@ -4,17 +4,17 @@ using System.Collections.Generic;
 public class StoreData : DataObjectDictionaryEnum {
 
 	// Prefix is for every key. Don't mix keys with other objects (keys)
-	public const string endPrefix = "_" + "StoreData";
+	public const string keySuffix = "_" + "StoreData";
 
 	/// <summary>
 	/// Keys are Classic enum names; values are true once that item is owned. Renaming an enum
 	/// member orphans its saved entry.
 	/// </summary>
 	public Dictionary<string,bool> storeItemsClassicList;// Classic access to buy stuff
-	public const string KEY_LIST_STORE_ITEMS_CLASSIC = "KeyStoreItemsClassic" + endPrefix;
+	public const string KEY_LIST_STORE_ITEMS_CLASSIC = "KeyStoreItemsClassic" + keySuffix;
 
 	public Dictionary<string,bool> storeItemsInAppPurchaseList; // IAP access to buy stuff
-	public const string KEY_LIST_STORE_ITEMS_IN_APP_PURCHASE = "KeyStoreItemsInAppPurchase" + endPrefix;
+	public const string KEY_LIST_STORE_ITEMS_IN_APP_PURCHASE = "KeyStoreItemsInAppPurchase" + keySuffix;
 		
 	public enum Classic{
 		NONE,
@@ -40,7 +40,7 @@ public class StoreData : DataObjectDictionaryEnum {
 	}
 
 	protected override void saveData(){
-		// Both dictionaries are written whole under their fixed keys; the endPrefix suffix keeps
+		// Both dictionaries are written whole under their fixed keys; the keySuffix suffix keeps
 		// them apart from other data objects' keys.
 		DB.saveDataDictionary<string,bool>(KEY_LIST_STORE_ITEMS_CLASSIC,storeItemsClassicList);
 		DB.saveDataDictionary<string,bool>(KEY_LIST_STORE_ITEMS_IN_APP_PURCHASE,storeItemsInAppPurchaseList);

@@ -31,27 +31,27 @@ public class StoreManager : GameManager
 		{
 			if (storeItemClassicUsedListParent.transform.GetChild(i).GetComponent<StoreItem_Classic>() != null)
 			{
-				StoreItem_Classic takenManagerMission = storeItemClassicUsedListParent.transform.GetChild(i).GetComponent<StoreItem_Classic>();
+				StoreItem_Classic storeItem = storeItemClassicUsedListParent.transform.GetChild(i).GetComponent<StoreItem_Classic>();
 				// Items switched off through isInUse are left out, so lookups for their type
 				// return null.
-				if (takenManagerMission.isInUse)
+				if (storeItem.isInUse)
 				{
 					// Setup initial values
-					takenManagerMission.setUpInitials ();
+					storeItem.setUpInitials ();
 					
 					// Add the item to store item list
-					storeItemClassicList.Add (takenManagerMission);
+					storeItemClassicList.Add (storeItem);
 					
 					// If item is bought m add setup important functionalities
-					if (takenManagerMission.isBought)
+					if (storeItem.isBought)
 					{
 						// Bought items apply their effect right after their state is loaded.
-						takenManagerMission.setUpFunctionality ();
+						storeItem.setUpFunctionality ();
 					}
 				}
 				else
 				{
-					log("Developer deciced this store item is not in use: "+takenManagerMission);
+					log("Developer deciced this store item is not in use: "+storeItem);
 				}
 			}
 		}
@@ -66,24 +66,24 @@ public class StoreManager : GameManager
 		{
 			if (storeItemInAppPurchaseUsedListParent.transform.GetChild(i).GetComponent<StoreItem_InAppPurchase>() != null)
 			{
-				StoreItem_InAppPurchase takenManagerMission = storeItemInAppPurchaseUsedListParent.transform.GetChild(i).GetComponent<StoreItem_InAppPurchase>();
-				if (takenManagerMission.isInUse)
+				StoreItem_InAppPurchase storeItem = storeItemInAppPurchaseUsedListParent.transform.GetChild(i).GetComponent<StoreItem_InAppPurchase>();
+				if (storeItem.isInUse)
 				{
 					// Setup initial values
-					takenManagerMission.setUpInitials ();
+					storeItem.setUpInitials ();
 					
 					// Add the item to store item list
-					storeItemInAppPurchaseList.Add (takenManagerMission);
+					storeItemInAppPurchaseList.Add (storeItem);
 					
 					// If item is bought m add setup important functionalities
-					if (takenManagerMission.isBought)
+					if (storeItem.isBought)
 					{
-						takenManagerMission.setUpFunctionality ();
+						storeItem.setUpFunctionality ();
 					}
 				}
 				else
 				{
-					log("Developer deciced this store item is not in use: "+takenManagerMission);
+					log("Developer deciced this store item is not in use: "+storeItem);
 				}
 			}
 		}

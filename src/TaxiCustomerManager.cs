@@ -126,11 +126,11 @@ public class TaxiCustomerManager : GamePlayManager {
         }
         // Whole thousands only: 3500 units with 3 customers carried gives 24*3 = 72 seconds; the
         // result is always positive because the distance is at least 2100.
-        int convertion = maxCountDown * (int)(distanceToCarry / UNIT_CONVERSION);
-        if(convertion <= 0){
-            convertion = MIN_SECONDS_INTERVAL;
+        int countDownSeconds = maxCountDown * (int)(distanceToCarry / UNIT_CONVERSION);
+        if(countDownSeconds <= 0){
+            countDownSeconds = MIN_SECONDS_INTERVAL;
         }
-        Management.Instance.timeManager.startCountDown(convertion);
+        Management.Instance.timeManager.startCountDown(countDownSeconds);
         dropObject.gameObject.SetActive(true);
         dropObject.transform.position = new Vector3(player.transform.position.x + distanceToCarry, dropPoint.transform.position.y, dropPoint.transform.position.z);
         isCarryingCustomer = true;

@@ -16,7 +16,7 @@ public class TimeManager : GamePlayManager {
     public float gameTime;
     public float countDownTimer;
     private float slowMotionTimer;
-    private float timeScaleNumber;
+    private float timeScaleStep;
     public bool isCountDownActive;
     public bool isSlowMotionActive;
 
@@ -59,9 +59,9 @@ public class TimeManager : GamePlayManager {
             // Scaled deltaTime almost always exceeds 0.001, so in practice the scale steps once
             // per frame.
             if(slowMotionTimer > slowMotionTickTime){
-                Time.timeScale += timeScaleNumber;
+                Time.timeScale += timeScaleStep;
                 // Step grows by 5% each tick, making the ramp from 0.1 speed up over time.
-                timeScaleNumber *= 1.05f;
+                timeScaleStep *= 1.05f;
                 slowMotionTimer = 0;
             }
             // Snaps to exactly 1 once above 0.95 so the ramp ends and the event fires once.
@@ -91,7 +91,7 @@ public class TimeManager : GamePlayManager {
         resetSlowMotion();
         // A larger time value gives a smaller first step and a longer ramp; 9 gives a first step
         // of about 0.00028.
-        timeScaleNumber = 0.0025f/time;
+        timeScaleStep = 0.0025f/time;
         Time.timeScale = 0.1f;
         isSlowMotionActive = true;
     }

@@ -35,17 +35,17 @@ public class TrafficLane : MonoBehaviour {
     public void addVehicle(TrafficVehicle trafficVehicle, Transform player){
         if(getFrontVehicle() != null){
             float distance = 0;
-            bool can = false;
+            bool canSpawn = false;
             // Front vehicle nearly level with the player or behind gets a 100 to 150 gap; within
             // 70 ahead gets 25 to 65; farther ahead, nothing is spawned.
             if(getFrontVehicle().transform.position.x - 30 < player.position.x){
-                can = true;
+                canSpawn = true;
                 distance = Random.Range(100f,150f);
             }else if(getFrontVehicle().transform.position.x - 70 < player.position.x){
-                can = true;
+                canSpawn = true;
                 distance = Random.Range(25f,65f);
             }
-            if(can){
+            if(canSpawn){
                 TrafficVehicle tv = PM.spawn("TrafficVechiclePool", trafficVehicle.gameObject).GetComponent("TrafficVehicle") as TrafficVehicle;
                 tv.reset();
                 tv.isVehicleActive = true;

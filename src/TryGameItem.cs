@@ -19,7 +19,7 @@ public class TryGameItem : MonoBehaviour
 	public string amazonLink = string.Empty;
 	public bool isEligible ()
 	{
-		bool isEligible = false;
+		bool eligible = false;
 
 		// Only if developer has marked item in use, check for elgibility
 		if (this.isInUse)
@@ -27,7 +27,7 @@ public class TryGameItem : MonoBehaviour
 			// If string is not empty
 			if (Device.isDeviceIos() && !appleLink.Equals(string.Empty))
 			{
-				isEligible = true;
+				eligible = true;
 			}
 			
 			// If string is not empty
@@ -36,18 +36,18 @@ public class TryGameItem : MonoBehaviour
 				// On Amazon builds with no Amazon link, the Google link is used instead.
 				if (App.Instance.store == Stores.Store.AMAZON_APPS && !amazonLink.Equals(string.Empty))
 				{
-					isEligible = true;
+					eligible = true;
 				}
 				else if (!googleLink.Equals(string.Empty))
 				{
-					isEligible = true;
+					eligible = true;
 				}
 			}
 
 			// If device is not mobile
 			if (Device.isDeviceMobile() == false)
 			{
-				isEligible = true;
+				eligible = true;
 				log("Device is not mobile, all items are eligible.");
 			}
 		} 
@@ -57,7 +57,7 @@ public class TryGameItem : MonoBehaviour
 		}
 
 		// Return condition
-		return isEligible;
+		return eligible;
 	}
 	
 	public void openUrl ()

@@ -63,9 +63,9 @@ public class UI_GamePlay_QuestInfo : UI_GamePlayPart {
 
 		// getQuestInfo returns null when no panel in questInfoList has this quest type, so every
 		// quest type needs a matching panel.
-		UI_QuestInfo uqi = getQuestInfo(quest);
-		setActiveQuestInfo(uqi ,true);
-		currentQuestInfo = uqi;
+		UI_QuestInfo questInfo = getQuestInfo(quest);
+		setActiveQuestInfo(questInfo ,true);
+		currentQuestInfo = questInfo;
  		currentQuestInfo.quest = quest;
 		currentQuestInfo.setUpBeforeRun();
 		currentQuestInfo.start();
@@ -91,9 +91,9 @@ public class UI_GamePlay_QuestInfo : UI_GamePlayPart {
 		currentQuestInfo = null;
 	}
 	
-	private void setActiveQuestInfo (UI_QuestInfo uqi, bool active){
-		uqi.isActive = active;
-		NGUITools.SetActive(uqi.gameObject, active);
+	private void setActiveQuestInfo (UI_QuestInfo questInfo, bool active){
+		questInfo.isActive = active;
+		NGUITools.SetActive(questInfo.gameObject, active);
 	}
 	
 	private void setActiveQuestInfoAll (bool active){
@@ -102,10 +102,10 @@ public class UI_GamePlay_QuestInfo : UI_GamePlayPart {
 		}
 	}
 	
-	private void showQuestEndBox (UI_QuestInfo uqi){
+	private void showQuestEndBox (UI_QuestInfo questInfo){
 		NGUITools.SetActive(questEndBox.gameObject, true);
 		// moneyEarned must be set before start, which copies it into the label.
-		questEndBox.moneyEarned = uqi.quest.questCompletionMoney;
+		questEndBox.moneyEarned = questInfo.quest.questCompletionMoney;
 		questEndBox.start();
 		
 		log("Showing quest ended info");
@@ -116,11 +116,11 @@ public class UI_GamePlay_QuestInfo : UI_GamePlayPart {
 	/// <summary>
 	/// Called by a panel after its exit tween. Panels pass false when no reward box should follow.
 	/// </summary>
-	public void questAndAnimationFullyEnded (UI_QuestInfo uqi, bool showQuestEndBoxAtTheEnd){
-		setActiveQuestInfo(uqi, false);
+	public void questAndAnimationFullyEnded (UI_QuestInfo questInfo, bool showQuestEndBoxAtTheEnd){
+		setActiveQuestInfo(questInfo, false);
 		
 		if (showQuestEndBoxAtTheEnd){
-			showQuestEndBox(uqi);
+			showQuestEndBox(questInfo);
 		}
 	}
 	
@@ -134,20 +134,20 @@ public class UI_GamePlay_QuestInfo : UI_GamePlayPart {
 	#region UI_QuestInfo
 	
 	private UI_QuestInfo getQuestInfo (Quest quest){
-		UI_QuestInfo uqi = null;
+		UI_QuestInfo questInfo = null;
 		
 		for (int i = 0; i < questInfoList.Length; i ++){
 			if (questInfoList[i].questType == quest.questType){
-				uqi = questInfoList[i];
+				questInfo = questInfoList[i];
 				break;
 			}
 		}
 		
-		if (uqi == null){
+		if (questInfo == null){
 			log ("Cannot find quest info: " +quest.questType.ToString() +". Please check if you added to list of UI_GamePlay_QuestInfo");
 		}
 		
-		return uqi;
+		return questInfo;
 	}
 	#endregion
 	

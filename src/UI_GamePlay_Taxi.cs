@@ -27,10 +27,10 @@ public class UI_GamePlay_Taxi : UI_GamePlayPart {
 	private bool stateChanged_Find;
 	private bool stateChanged_Carry;
 	/// <summary>
-	/// Despite its name, this is true while more than 15 seconds remain, so the time-left warning
-	/// is toggled only on crossing that threshold.
+	/// True while more than 15 seconds remain, so the time-left warning is toggled only on crossing
+	/// that threshold.
 	/// </summary>
-	private bool isUnderTimeLimit;
+	private bool isAboveTimeLimit;
 
 	#region UI_GamePlayPart
 
@@ -46,15 +46,15 @@ public class UI_GamePlay_Taxi : UI_GamePlayPart {
 		
 		// At 15 seconds or less the time-left warning is shown.
 		if (Management.Instance.timeManager.countDownTimer <= 15){
-			if (isUnderTimeLimit){
+			if (isAboveTimeLimit){
 				timeLeft.SetActive(true);
-				isUnderTimeLimit = false;
+				isAboveTimeLimit = false;
 			}
 		}else {
 			
-			if (!isUnderTimeLimit){
+			if (!isAboveTimeLimit){
 				timeLeft.SetActive(false);
-				isUnderTimeLimit = true;
+				isAboveTimeLimit = true;
 			}
 		}
 		
@@ -85,20 +85,20 @@ public class UI_GamePlay_Taxi : UI_GamePlayPart {
 			lblCarryCountdown.text = Management.Instance.timeManager.getCountDownAsString();
 			
 			// Distances are divided by 1000 for the KM labels, e.g. 2500 becomes 2.5.
-			float carried = Management.Instance.taxiCustomerManager.distanceCarried/1000;
-			float countDown = Management.Instance.taxiCustomerManager.distanceToCarry/1000;
+			float distanceCarriedKm = Management.Instance.taxiCustomerManager.distanceCarried/TaxiCustomerManager.UNIT_CONVERSION;
+			float distanceToCarryKm = Management.Instance.taxiCustomerManager.distanceToCarry/TaxiCustomerManager.UNIT_CONVERSION;
 			
-			lblDistanceToDestinationWhenQuestTaken.text = countDown.ToString("0.0")+" KM";
-			lblDistanceToDestination.text = carried.ToString("0.00") +" KM ";
+			lblDistanceToDestinationWhenQuestTaken.text = distanceToCarryKm.ToString("0.0")+" KM";
+			lblDistanceToDestination.text = distanceCarriedKm.ToString("0.00") +" KM ";
 			
 			// When carried equals the distance to carry, neither branch runs and the bar keeps its
 			// last value.
-			if (countDown - carried > 0)
+			if (distanceToCarryKm - distanceCarriedKm > 0)
 			{
 				// Progress is offset by 0.05, e.g. 1.0 carried of 2.0 gives 0.45.
-				progressBar.value = (carried / countDown) - .05f;
+				progressBar.value = (distanceCarriedKm / distanceToCarryKm) - .05f;
 			}
-			else if (countDown - carried < 0)
+			else if (distanceToCarryKm - distanceCarriedKm < 0)
 			{
 				progressBar.value = 1;
 			}
@@ -114,7 +114,7 @@ public class UI_GamePlay_Taxi : UI_GamePlayPart {
 		base.reset();
 		stateChanged_Find = false;
 		stateChanged_Carry = false;
-		isUnderTimeLimit = false;
+		isAboveTimeLimit = false;
 	}
 	public override void setActivePart (bool active){
 		base.setActivePart(active);

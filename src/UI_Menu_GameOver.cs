@@ -87,19 +87,19 @@ public class UI_Menu_GameOver : UI_Menu {
     /// Returns the first part for the mode, or null after logging.
     /// </summary>
     private UI_GameOverPart getUIGameOverPart(GamePlayModes.Mode gamePlayMode) {
-        UI_GameOverPart tempPart = null;
+        UI_GameOverPart uiGameOverPart = null;
 
         for (int i = 0; i < uiGameOverPartList.Length; i++) {
             if (uiGameOverPartList[i].gamePlayMode == gamePlayMode) {
-                tempPart = uiGameOverPartList[i];
+                uiGameOverPart = uiGameOverPartList[i];
                 break;
             }
         }
 
-        if (tempPart == null)
+        if (uiGameOverPart == null)
             log("NULL part: " + gamePlayMode.ToString() + ". Please set part enum type, and check all parts");
 
-        return tempPart;
+        return uiGameOverPart;
     }
 
     /// <summary>

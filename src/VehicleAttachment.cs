@@ -33,7 +33,7 @@ public class VehicleAttachment: MonoBehaviour
 	/// Starting at 150 means currentBestSpeed is only written once speed passes 150. reset() lowers
 	/// it to 0.
 	/// </summary>
-	public float bestSpeed = 150; //150 BEST_SPEED_START
+	public float bestSpeed = BEST_SPEED_START;
 	public const float BEST_SPEED_START = 150;
 
 	private float currentTimer;
