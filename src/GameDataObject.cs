@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Class that hadle game data
+/// Class that handles game data
 /// </summary>
 public class GameDataObject : DataObject
 {

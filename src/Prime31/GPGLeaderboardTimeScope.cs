@@ -1,10 +1,10 @@
 namespace Prime31
 {
+    /// <summary>
+    /// No member is zero, so a default-initialized scope matches no name.
+    /// </summary>
     public enum GPGLeaderboardTimeScope
     {
-        /// <summary>
-        /// No member is zero, so a default-initialized scope matches no name.
-        /// </summary>
         Unknown = -1,
         Today = 1,
         ThisWeek = 2,

@@ -1,11 +1,11 @@
 namespace Prime31
 {
-    /// Enum with the possible states of a milestone
+    /// <summary>
+    /// Enum with the possible states of a milestone.
+    /// Numbered 0 to 2 by order; an unset state reads as NotCompleted.
+    /// </summary>
     public enum GPGQuestMilestoneState
     {
-        /// <summary>
-        /// Numbered 0 to 2 by order; an unset state reads as NotCompleted.
-        /// </summary>
         NotCompleted,
         CompletedNotClaimed,
         Claimed

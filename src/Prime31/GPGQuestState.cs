@@ -1,11 +1,11 @@
 namespace Prime31
 {
-    /// Enum with the possible state of a quest
+    /// <summary>
+    /// Enum with the possible state of a quest.
+    /// Numbered 0 to 5 by order; inserting a member renumbers later ones.
+    /// </summary>
     public enum GPGQuestState
     {
-        /// <summary>
-        /// Numbered 0 to 5 by order; inserting a member renumbers later ones.
-        /// </summary>
         Upcoming,
         Open,
         Accepted,

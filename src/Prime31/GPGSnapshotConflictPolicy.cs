@@ -1,11 +1,11 @@
 namespace Prime31
 {
-    /// Enum with the conflict resolution policies for the engine.
+    /// <summary>
+    /// Enum with the conflict resolution policies for the engine..
+    /// Numbering starts at 2, so a default value matches no policy.
+    /// </summary>
     public enum GPGSnapshotConflictPolicy
     {
-        /// <summary>
-        /// Numbering starts at 2, so a default value matches no policy.
-        /// </summary>
         LastKnownGood = 2,
         MostRecentlyModified = 3
     }
