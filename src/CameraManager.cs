@@ -39,7 +39,7 @@ public class CameraManager : GamePlayManager {
     {
         // Only the height is offset by distanceY; x and z are copied from the given position.
         mainCamera.transform.position = new Vector3(position.x , position.y + distanceY , position.z);
-        mainCamera.transform.rotation = Quaternion.Euler(rotation.x, rotation.y, rotation.z);
+        mainCamera.transform.rotation = Quaternion.Euler(rotation);
     }
 
 

@@ -13,12 +13,12 @@ public class CommonSetup_Challange : GamePlayModeCommonSetUp
 	{
 		// The challenge world stays hidden until a challenge mode is set up, and it is hidden
 		// again by reset.
-		worldChallange.gameObject.SetActive (false);
+		worldChallange.SetActive (false);
 	}
 
 	protected override void setUpPre ()
 	{
-		worldChallange.gameObject.SetActive (true);
+		worldChallange.SetActive (true);
 	}
 
 	protected override void setUpManagers ()
@@ -83,7 +83,7 @@ public class CommonSetup_Challange : GamePlayModeCommonSetUp
 
 	public override void reset()
 	{
-		worldChallange.gameObject.SetActive (false);
+		worldChallange.SetActive (false);
 	}
 
 }

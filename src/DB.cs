@@ -9,27 +9,27 @@ public class DB {
 
 	public static void saveDataInt(string key,int newValue){
 		ES2.Save<int> (newValue, key);
-		log ("Saved data (Key: " + key.ToString () + " - Value: " + newValue + ")");
+		log ("Saved data (Key: " + key + " - Value: " + newValue + ")");
 	}
 
 	public static void saveDataFloat(string key,float newValue){
 		ES2.Save<float> (newValue, key);
-		log ("Saved data (Key: " + key.ToString () + " - Value: " + newValue + ")");
+		log ("Saved data (Key: " + key + " - Value: " + newValue + ")");
 	}
 
 	public static void saveDataBool(string key,bool newValue){
 		ES2.Save<bool> (newValue, key);
-		log ("Saved data (Key: " + key.ToString () + " - Value: " + newValue + ")");
+		log ("Saved data (Key: " + key + " - Value: " + newValue + ")");
 	}
 
 	public static void saveDataList<T>(string key,List<T> newValue){
 		ES2.Save<T> (newValue, key);
-		log ("Saved data (Key: " + key.ToString () + " - Value: " + newValue + ")");
+		log ("Saved data (Key: " + key + " - Value: " + newValue + ")");
 	}
 
 	public static void saveDataDictionary<K,V>(string key,Dictionary<K,V> newValue){
 		ES2.Save<K,V> (newValue, key);
-		log ("Saved data (Key: " + key.ToString () + " - Value: " + newValue + ")");
+		log ("Saved data (Key: " + key + " - Value: " + newValue + ")");
 	}
 
 	/// <summary>
@@ -39,12 +39,12 @@ public class DB {
 	public static int loadDataInt(string key,int defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			int value = ES2.Load<int> (key);
-			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value + ")");
+			log ("Loaded data (Key: " + key + " - Value: " + value + ")");
 			return value;
 		}
 
 		if (!saveDefaultValueNow) {
-			log ("Cannot load (NOT EXIST): " + key.ToString ());
+			log ("Cannot load (NOT EXIST): " + key);
 			return defaultValue;
 		}
 
@@ -56,12 +56,12 @@ public class DB {
 	public static float loadDataFloat(string key,float defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			float value = ES2.Load<float> (key);
-			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value + ")");
+			log ("Loaded data (Key: " + key + " - Value: " + value + ")");
 			return value;
 		}
 
 		if (!saveDefaultValueNow) {
-			log ("Cannot load (NOT EXIST): " + key.ToString ());
+			log ("Cannot load (NOT EXIST): " + key);
 			return defaultValue;
 		}
 
@@ -73,12 +73,12 @@ public class DB {
 	public static bool loadDataBool(string key,bool defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			bool value = ES2.Load<bool> (key);
-			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value + ")");
+			log ("Loaded data (Key: " + key + " - Value: " + value + ")");
 			return value;
 		}
 
 		if (!saveDefaultValueNow) {
-			log ("Cannot load (NOT EXIST): " + key.ToString ());
+			log ("Cannot load (NOT EXIST): " + key);
 			return defaultValue;
 		}
 
@@ -94,12 +94,12 @@ public class DB {
 	public static List<T> loadDataList<T>(string key,List<T> defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			List<T> value = ES2.LoadList<T> (key);
-			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value.ToString () + ")");
+			log ("Loaded data (Key: " + key + " - Value: " + value + ")");
 			return value;
 		}
 
 		if (!saveDefaultValueNow) {
-			log ("Cannot load (NOT EXIST): " + key.ToString ());
+			log ("Cannot load (NOT EXIST): " + key);
 			return null;
 		}
 
@@ -115,12 +115,12 @@ public class DB {
 	public static Dictionary<KT,VT> loadDataDictionary<KT,VT>(string key,Dictionary<KT,VT> defaultValue,bool saveDefaultValueNow){
 		if (ES2.Exists (key)) {
 			Dictionary<KT,VT> value = ES2.LoadDictionary<KT,VT> (key);
-			log ("Loaded data (Key: " + key.ToString () + " - Value: " + value.ToString () + ")");
+			log ("Loaded data (Key: " + key + " - Value: " + value + ")");
 			return value;
 		}
 
 		if (!saveDefaultValueNow) {
-			log ("Cannot load (NOT EXIST): " + key.ToString ());
+			log ("Cannot load (NOT EXIST): " + key);
 			return null;
 		}
 

@@ -24,7 +24,7 @@ public class DataObjectDictionaryEnum : DataObject
 
         // First run: every enum name is filled with defaultValue, and that dictionary is passed as
         // the default content.
-        if (DB.isExist(keyDictionary) == false)
+        if (!DB.isExist(keyDictionary))
         {
             //Create if not exist dictionary
             dictionaryList = new Dictionary<K, V>();
@@ -53,7 +53,7 @@ public class DataObjectDictionaryEnum : DataObject
             for (int i = 0; i < count; i++)
             {
                 K key = enumNames[i];
-                if (dictionaryList.ContainsKey(key) == false)
+                if (!dictionaryList.ContainsKey(key))
                 {
                     dictionaryList.Add(key, defaultValue);
                     newItemAdded++;
@@ -80,7 +80,7 @@ public class DataObjectDictionaryEnum : DataObject
     /// </summary>
     protected V getData<K, V>(Dictionary<K, V> dictionaryList, K key, V notFoundDefaultValue)
     {
-        if (dictionaryList.ContainsKey(key) == true)
+        if (dictionaryList.ContainsKey(key))
         {
             if (isLogDetailed) log("Found key " + key);
 
@@ -99,7 +99,7 @@ public class DataObjectDictionaryEnum : DataObject
     /// </summary>
     protected void setData<K, V>(ref Dictionary<K, V> dictionaryList, K key, V valueChanged, bool saveNow)
     {
-        if (dictionaryList.ContainsKey(key) == true)
+        if (dictionaryList.ContainsKey(key))
         {
             string report = string.Empty;
 

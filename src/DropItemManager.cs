@@ -106,7 +106,7 @@ public class DropItemManager : GamePlayManager, IDifficultableManager {
     public void createDropItem(Transform pivot)
     {
         Transform item = PM.spawn("DropItemPool", dropItemList[Random.Range(0, dropItemList.Length)]).transform;
-        item.position = new Vector3(pivot.position.x, pivot.position.y, pivot.position.z);
+        item.position = pivot.position;
         item.rotation = Quaternion.Euler(Random.Range(0, 360), Random.Range(0, 360), Random.Range(0, 360));
         if (item.rigidbody != null)
         {
@@ -150,8 +150,8 @@ public class DropItemManager : GamePlayManager, IDifficultableManager {
                distanceFromGround = 5;
            }
            // The force is scaled by mass, so items of any weight reach the same speed.
-           item.rigidbody.AddForce((-pivot.right) * (float)(Random.Range(minPower, maxPower)) * item.rigidbody.mass);
-           item.rigidbody.AddTorque(new Vector3(40.0f, 40.0f, 40.0f) * (float)(Random.Range(minPower, maxPower)) * item.rigidbody.mass);
+           item.rigidbody.AddForce((-pivot.right) * Random.Range(minPower, maxPower) * item.rigidbody.mass);
+           item.rigidbody.AddTorque(new Vector3(40.0f, 40.0f, 40.0f) * Random.Range(minPower, maxPower) * item.rigidbody.mass);
         }
 
         Crashable crashable = item.GetComponent<Crashable>();

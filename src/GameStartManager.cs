@@ -35,7 +35,7 @@ public class GameStartManager : GameManager
 
 	public void pauseGame(bool pause)
 	{
-		if(pause == true)
+		if(pause)
         {
 			gameStateManager.setGameState (GameStates.State.PAUSE);
 		}
@@ -63,7 +63,7 @@ public class GameStartManager : GameManager
 		Management.Instance.stopManagers ();
 		UI_MainManager.Instance.reset ();
 
-		if(gameOver == true)
+		if(gameOver)
 		{
 			UI_MainManager.Instance.setGameOver();
 		}

@@ -199,14 +199,14 @@ public class GarageManager : GameManager
 
 			// The player vehicle is moved to the garage display point only for previews, not when
 			// a game starts.
-			Management.Instance.vehicleManager.playerVehicle.transform.rotation = Quaternion.Euler(playerPoint.eulerAngles.x, playerPoint.eulerAngles.y, playerPoint.eulerAngles.z);
-			Management.Instance.vehicleManager.playerVehicle.transform.position = new Vector3(playerPoint.position.x, playerPoint.position.y, playerPoint.position.z);
+			Management.Instance.vehicleManager.playerVehicle.transform.rotation = Quaternion.Euler(playerPoint.eulerAngles);
+			Management.Instance.vehicleManager.playerVehicle.transform.position = playerPoint.position;
 
 			if(carSelected != null && tyresFront != null)
 			{
 				// The front tyres are moved only along local x, to match the selected car's tyre
 				// pivot.
-				tyresFront.transform.localPosition = new Vector3(carSelected.frontTyresDistancePivot.transform.localPosition.x, tyresFront.transform.localPosition.y, tyresFront.transform.localPosition.z);
+				tyresFront.localPosition = new Vector3(carSelected.frontTyresDistancePivot.transform.localPosition.x, tyresFront.localPosition.y, tyresFront.localPosition.z);
 			}
 
 			currentCarListIndex = carListIndex;
@@ -231,7 +231,7 @@ public class GarageManager : GameManager
 
 			if(carSelected != null && tyresFront != null)
 			{
-				tyresFront.transform.localPosition = new Vector3(carSelected.frontTyresDistancePivot.transform.localPosition.x, tyresFront.transform.localPosition.y, tyresFront.transform.localPosition.z);
+				tyresFront.localPosition = new Vector3(carSelected.frontTyresDistancePivot.transform.localPosition.x, tyresFront.localPosition.y, tyresFront.localPosition.z);
 			}
 
 			// Sets the saved player car only for a real game start, never for a preview.

@@ -126,10 +126,10 @@ public class MapGpsManager : GameManager {
 		float ratioH = mapheight / realheight;
 
 		// Relative x and z taken
-		float takenRelativeWidth = (realObjectPosition.transform.position.x - topLeftCornerReal.position.x) * ratioW;
+		float takenRelativeWidth = (realObjectPosition.position.x - topLeftCornerReal.position.x) * ratioW;
 		// Height is measured from the bottom edge, so the marker's local y is added to the map's
 		// bottom corner.
-		float takenRelativeHeight = (realObjectPosition.transform.position.z - bottomRightCornerReal.position.z) * ratioH;
+		float takenRelativeHeight = (realObjectPosition.position.z - bottomRightCornerReal.position.z) * ratioH;
 		
 		// The pointer keeps its own z so its draw depth in the UI does not change.
 		mapPointer.mainContainer.transform.localPosition = new Vector3(

@@ -15,7 +15,7 @@ public class MapPointer : MonoBehaviour
 	void Awake()
 	{
 		// This copies the scale in Awake, before any pulse has changed it.
-		originalScale = new Vector3 (mainContainer.transform.localScale.x, mainContainer.transform.localScale.y, mainContainer.transform.localScale.z);
+		originalScale = mainContainer.transform.localScale;
 	}
 
 	public virtual void setUp()
@@ -48,20 +48,20 @@ public class MapPointer : MonoBehaviour
 	protected virtual void animateBegin()
 	{
 		// The scale is restored before the loop starts, so repeated calls do not keep growing it.
-		mainContainer.transform.localScale = new Vector3 (originalScale.x, originalScale.y, originalScale.z);
+		mainContainer.transform.localScale = originalScale;
 		// The pulse ignores time scale, so it keeps running while the game is paused.
-		iTween.ScaleBy (mainContainer.gameObject, iTween.Hash("z", 1.2f, "x", 1.2f, "y", 1.2f, "time", 1f, "looptype", iTween.LoopType.loop, "ignoretimescale", true));
+		iTween.ScaleBy (mainContainer, iTween.Hash("z", 1.2f, "x", 1.2f, "y", 1.2f, "time", 1f, "looptype", iTween.LoopType.loop, "ignoretimescale", true));
 	}
 
 	protected virtual void animateEnd()
 	{
-		iTween.Stop(mainContainer.gameObject);
-		mainContainer.transform.localScale = new Vector3 (originalScale.x, originalScale.y, originalScale.z);
+		iTween.Stop(mainContainer);
+		mainContainer.transform.localScale = originalScale;
 	}
 
 	public void start()
 	{
-		mainContainer.gameObject.SetActive (true);
+		mainContainer.SetActive (true);
 		setUp ();
 		animate (true);
 	}
@@ -70,6 +70,6 @@ public class MapPointer : MonoBehaviour
 	{
 		// The animation is stopped and the scale restored before the marker is hidden.
 		animate (false);
-		mainContainer.gameObject.SetActive (false);
+		mainContainer.SetActive (false);
 	}
 }

@@ -62,7 +62,7 @@ public class PromoManager : GameManager
 				isPromoExist = true;
 				
 				// Condition will apply, if promo is not used;
-				if (promoItemsList[i].isUsed == false)
+				if (!promoItemsList[i].isUsed)
 				{
 					promoItemsList[i].promoSuccessful();
 					break;
@@ -74,7 +74,7 @@ public class PromoManager : GameManager
 		}
 
 		// Show notification if promo not fount in List
-		if (isPromoExist == false)
+		if (!isPromoExist)
 		{
 			UI_MainManager.Instance.uiNotificationManager.showNotificationGeneral(
 				"Cannot find promo",

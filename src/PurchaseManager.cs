@@ -10,7 +10,7 @@ public class PurchaseManager : GameManager
 		// Conditions, if purchase is successed or not
 		bool isPurchaseSucessful = false;
 		
-		if (isCarAlreadyPurchased (carIndex) == false)
+		if (!isCarAlreadyPurchased (carIndex))
 		{
 			if (makePurchase (getCarCost (carIndex)))
 			{

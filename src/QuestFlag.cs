@@ -110,7 +110,7 @@ public class QuestFlag : Quest
 				}
 				
 				flag.gameObject.SetActive(true);
-				flag.transform.position = new Vector3(nextFlagPoint.position.x, nextFlagPoint.position.y, nextFlagPoint.position.z);
+				flag.transform.position = nextFlagPoint.position;
 			
 				// Allows about 10 units per second: a 300-unit leg gives 30 seconds.
 				Management.Instance.timeManager.startCountDown(distance / 10);

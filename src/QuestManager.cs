@@ -72,7 +72,7 @@ public class QuestManager : GamePlayManager
 				{
 					// Boxes exist only within 125 units of the player; farther ones go back to the
 					// pool.
-					if (Vector3.Distance(questsList[i].activeSpawnPointsList[j].transform.position, Management.Instance.vehicleManager.playerVehicle.playerPoint.position) < 125.0f)
+					if (Vector3.Distance(questsList[i].activeSpawnPointsList[j].position, Management.Instance.vehicleManager.playerVehicle.playerPoint.position) < 125.0f)
 					{
 						if (!questsList[i].activeSpawnPointsInUseList.Contains(questsList[i].activeSpawnPointsList[j]))
 						{
@@ -107,8 +107,7 @@ public class QuestManager : GamePlayManager
 	
 	private void placeQuestBoxNearBy(Quest quest, Transform spawnPoint)
 	{
-		Transform questBoxOb = PM.spawn("QuestBoxes", questBox).transform;
-		QuestBox questBoxScript = questBoxOb.gameObject.GetComponent<QuestBox>();
+		QuestBox questBoxScript = PM.spawn("QuestBoxes", questBox).GetComponent<QuestBox>();
 		
 		questBoxScript.gameObject.SetActive(true);
 		// Pooled boxes can keep old state, so they are reset before the new quest type is set.
@@ -121,7 +120,7 @@ public class QuestManager : GamePlayManager
 			questBoxScript.gameObject.renderer.material.SetTexture("_MainTex", quest.questBoxTexture);
 		}
 		
-		questBoxScript.transform.position = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y, spawnPoint.transform.position.z);
+		questBoxScript.transform.position = spawnPoint.position;
 		// Marked static after placement; moving it later may not take effect as expected.
 		questBoxScript.gameObject.isStatic = true;
 		

@@ -84,7 +84,7 @@ public class QuestTaxi : Quest, IHasQuestDestination{
             point = spawnPointsList[Random.Range(0, spawnPointsList.Count)];
         }
         questDestination.gameObject.SetActive(true);
-        questDestination.transform.position = new Vector3(point.position.x,point.position.y,point.position.z);
+        questDestination.transform.position = point.position;
         return point;
     }
     

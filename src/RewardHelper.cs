@@ -7,6 +7,6 @@ public class RewardHelper : MonoBehaviour {
 	/// </summary>
 	public static string getValueDescription(int progressingNumber,int target){
 		// Example: $100 / $1000
-		return string.Empty + progressingNumber + "/" + target;
+		return progressingNumber + "/" + target;
 	}
 }

@@ -43,7 +43,7 @@ public class RoadManager : GamePlayManager{
             if(currentRoad.endPoint.position.x - player.position.x < distanceCreate){
                 Road road = PM.spawn("RoadPool", roadPrefab.gameObject).GetComponent<Road>();
                 // Each segment is placed at the previous segment's creation point, chaining them.
-                road.transform.position = new Vector3(currentRoad.creationPoint.position.x, currentRoad.creationPoint.position.y, currentRoad.creationPoint.position.z);
+                road.transform.position = currentRoad.creationPoint.position;
                 // Denser traffic gives fewer decorations; Range(1, 1) returns 1, so heavy traffic
                 // keeps one structure.
                 if(Management.Instance.trafficManager.vehicleCount < 4){

@@ -52,7 +52,7 @@ public class SettingsManager : MonoBehaviour {
 		// After setUp, settings is never null, because a Settings component is added when none was
 		// assigned.
 		if (settings == null) {
-			settings = (Settings) gameObject.AddComponent(typeof(Settings));
+			settings = gameObject.AddComponent<Settings>();
 		}
 		settings.setUpAllSettings();
 	}

@@ -50,7 +50,7 @@ public class SoundManager : GameManager {
 
 	public void setMenuAudio (bool active)
 	{
-		menuAudio.gameObject.SetActive (active);
+		menuAudio.SetActive (active);
 	}
 
 	public void setScreenAudio (UI_Screens.Screen screenType)

@@ -23,7 +23,7 @@ public class StoreItem_Classic : StoreItem
 		{
 			// A single-use item already bought does no purchase, but it is still saved and the
 			// event still fires below.
-			if (isBought == false) 
+			if (!isBought) 
 			{
 				if (buy ())
 				{

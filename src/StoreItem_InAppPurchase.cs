@@ -25,7 +25,7 @@ public class StoreItem_InAppPurchase : StoreItem
 	{
 		if (use == ItemUse.Use.SINGLE_USE) 
 		{
-			if (isBought == false) 
+			if (!isBought) 
 			{
 				
 			}

@@ -7,7 +7,7 @@ public class StoreItem_VirtualCurrency : StoreItem_InAppPurchase
 {
 	public override void buySuccessful ()
 	{
-		DataCenter.Instance.gameData.totalMoney = DataCenter.Instance.gameData.totalMoney + valueInt;
+		DataCenter.Instance.gameData.totalMoney += valueInt;
 	}
 
 	public override void setUpFunctionality ()

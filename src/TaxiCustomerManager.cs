@@ -50,14 +50,14 @@ public class TaxiCustomerManager : GamePlayManager {
     private void updateCustomers(){
         if(!isCarryingCustomer){
             // A customer left more than 30 units behind is moved ahead again.
-            if(player.transform.position.x - 30 > customerObject.transform.position.x){
+            if(player.position.x - 30 > customerObject.position.x){
                 createCustomer();
             }
         }else{
             // Distance covered so far, e.g. carry 3000 with the drop point 1200 ahead gives 1800.
             distanceCarried = distanceToCarry - (dropObject.position.x - player.position.x);
             // Passing the drop point along x counts as delivery; reward money is 100 to 499.
-            if(dropObject.transform.position.x - Management.Instance.vehicleManager.playerVehicle.transform.position.x < 0){
+            if(dropObject.position.x - Management.Instance.vehicleManager.playerVehicle.transform.position.x < 0){
                 customerCarried++;
                 findCustomer();
                 isCarryingCustomer = false;
@@ -104,11 +104,11 @@ public class TaxiCustomerManager : GamePlayManager {
         // from the player.
         float distance = Random.Range(250f,450f);
         if(rand < 50){
-            customerObject.transform.position = new Vector3(leftPoint.transform.position.x, leftPoint.transform.position.y, leftPoint.transform.position.z);
-            customerObject.transform.position = new Vector3(player.transform.position.x + distance, leftPoint.transform.position.y, leftPoint.transform.position.z);
+            customerObject.position = leftPoint.position;
+            customerObject.position = new Vector3(player.position.x + distance, leftPoint.position.y, leftPoint.position.z);
         }else{
-            customerObject.transform.position = new Vector3(rightPoint.transform.position.x, rightPoint.transform.position.y, rightPoint.transform.position.z);
-            customerObject.transform.position = new Vector3(player.transform.position.x + distance, rightPoint.transform.position.y, rightPoint.transform.position.z);
+            customerObject.position = rightPoint.position;
+            customerObject.position = new Vector3(player.position.x + distance, rightPoint.position.y, rightPoint.position.z);
         }
     }
     
@@ -132,7 +132,7 @@ public class TaxiCustomerManager : GamePlayManager {
         }
         Management.Instance.timeManager.startCountDown(countDownSeconds);
         dropObject.gameObject.SetActive(true);
-        dropObject.transform.position = new Vector3(player.transform.position.x + distanceToCarry, dropPoint.transform.position.y, dropPoint.transform.position.z);
+        dropObject.position = new Vector3(player.position.x + distanceToCarry, dropPoint.position.y, dropPoint.position.z);
         isCarryingCustomer = true;
         state = State.CARRYING_CUSTOMER;
     }

@@ -46,21 +46,21 @@ public class TrafficLane : MonoBehaviour {
                 distance = Random.Range(25f,65f);
             }
             if(canSpawn){
-                TrafficVehicle tv = PM.spawn("TrafficVechiclePool", trafficVehicle.gameObject).GetComponent("TrafficVehicle") as TrafficVehicle;
+                TrafficVehicle tv = PM.spawn("TrafficVechiclePool", trafficVehicle.gameObject).GetComponent<TrafficVehicle>();
                 tv.reset();
                 tv.isVehicleActive = true;
                 tv.speed = laneSpeed;
-                tv.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+                tv.transform.position = transform.position;
                 tv.transform.position = new Vector3(getFrontVehicle().transform.position.x + distance, transform.position.y, transform.position.z);
                 tv.transform.rotation = Quaternion.Euler(0,90,0);
                 trafficVehicles.Add(tv);
             }
         }else{
-            TrafficVehicle tv = PM.spawn("TrafficVechiclePool", trafficVehicle.gameObject).GetComponent("TrafficVehicle") as TrafficVehicle;
+            TrafficVehicle tv = PM.spawn("TrafficVechiclePool", trafficVehicle.gameObject).GetComponent<TrafficVehicle>();
             tv.reset();
             tv.isVehicleActive = true;
             tv.speed = laneSpeed;
-            tv.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            tv.transform.position = transform.position;
             // An empty lane starts its first vehicle 150 units ahead of the player.
             tv.transform.position = new Vector3(player.position.x + 150, transform.position.y, transform.position.z);
             tv.transform.rotation = Quaternion.Euler(0,90,0);

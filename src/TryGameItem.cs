@@ -45,7 +45,7 @@ public class TryGameItem : MonoBehaviour
 			}
 
 			// If device is not mobile
-			if (Device.isDeviceMobile() == false)
+			if (!Device.isDeviceMobile())
 			{
 				eligible = true;
 				log("Device is not mobile, all items are eligible.");
@@ -63,19 +63,19 @@ public class TryGameItem : MonoBehaviour
 	public void openUrl ()
 	{	
 		// If device is not mobile
-		if (Device.isDeviceMobile() == false)
+		if (!Device.isDeviceMobile())
 		{
 			log("Device is not mobile, openinning all items");
 			Application.OpenURL (appleLink);
 			Application.OpenURL (googleLink);
 			Application.OpenURL (amazonLink);
 		}
-		if (Device.isDeviceIos () == true)
+		if (Device.isDeviceIos ())
 		{
 			log ("Device is iOS, openning, " +appleLink);
 			Application.OpenURL (appleLink);
 		}
-		if (Device.isDeviceAndroid () == true)
+		if (Device.isDeviceAndroid ())
 		{
 			log ("Device is android, will check store...");
 

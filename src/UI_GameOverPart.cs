@@ -11,6 +11,6 @@ public class UI_GameOverPart : UI_Part {
     /// Only mainContainer is toggled here; the menu toggles the part's own object as well.
     /// </summary>
     public override void setActivePart(bool active) {
-        NGUITools.SetActive(mainContainer.gameObject, active);
+        NGUITools.SetActive(mainContainer, active);
     }
 }

@@ -28,7 +28,7 @@ public class UI_GamePlay_Telemetry : UI_GamePlayPart {
 	
 	public override void setActivePart (bool active){
 		base.setActivePart(active);
-		NGUITools.SetActive(mainContainer.gameObject, active);
+		NGUITools.SetActive(mainContainer, active);
 		NGUITools.SetActive(lblSpeed.gameObject, active);
 		NGUITools.SetActive(lblDistance.gameObject, active);
 		NGUITools.SetActive(lblGear.gameObject, active);

@@ -75,12 +75,12 @@ public class UI_GamePlay_VehicleControls : UI_GamePlayPart {
 				// Changing parent before setting localPosition makes the position relative to the
 				// new parent.
 				btnWheel.transform.parent = LeftHandParent.transform;
-				btnWheel.transform.localPosition = new Vector3(wheelPointLeft.transform.localPosition.x, wheelPointLeft.transform.localPosition.y, wheelPointLeft.transform.localPosition.z);
+				btnWheel.transform.localPosition = wheelPointLeft.transform.localPosition;
 			}else if (SettingsManager.Instance.settings.handType == Settings.HandType.LEFT){
 				NGUITools.SetActive(btnWheel, true);
 				
 				btnWheel.transform.parent = RightHandParent.transform;
-				btnWheel.transform.localPosition = new Vector3(wheelPointRight.transform.localPosition.x, wheelPointRight.transform.localPosition.y, wheelPointRight.transform.localPosition.z);
+				btnWheel.transform.localPosition = wheelPointRight.transform.localPosition;
 			}
 			
 			// In non-stop mode the brake on the wheel's side is hidden, since the wheel takes that

@@ -68,7 +68,7 @@ public class UI_MainManager : MonoBehaviour
         uiScreenManager.setScreen(UI_Screens.Screen.GAME_PLAY);
         uiMenuManager.setGamePlay();
 
-        if (isResume == false)
+        if (!isResume)
         {
             uiGamePlayManager.showUIGamePlayParts();
         }

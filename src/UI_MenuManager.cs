@@ -54,7 +54,7 @@ public class UI_MenuManager : UI_Manager
 
     public void showMenuBackground(bool active)
     {
-        NGUITools.SetActive(menuBackground.gameObject, active);
+        NGUITools.SetActive(menuBackground, active);
     }
 
     /// <summary>

@@ -228,6 +228,6 @@ public class UI_Menu_Help : UI_Menu {
     // set activity to false
     private void hideTemplates() {
         // Hides only the template; rows already cloned stay visible.
-        NGUITools.SetActive(helpItemTemplate.gameObject, false);
+        NGUITools.SetActive(helpItemTemplate, false);
     }
 }

@@ -40,12 +40,12 @@ public class UI_NotificationManager : UI_Manager
         //Control total size for queue
         if (queuedNotificationDataList.Count < 5 && notificationData != null)
         {
-            if (previousNotification == null && isShowingNotification == false)
+            if (previousNotification == null && !isShowingNotification)
             {
                 //If this is the first one, let pass
                 queuedNotificationDataList.Enqueue(notificationData);
             }
-            else if (previousNotification != null && previousNotification.isSame(notificationData) == false)
+            else if (previousNotification != null && !previousNotification.isSame(notificationData))
             {
                 //Filtering, don't alow same notification back to back
                 queuedNotificationDataList.Enqueue(notificationData);
@@ -64,7 +64,7 @@ public class UI_NotificationManager : UI_Manager
     private void checkQueue()
     {
         //Check to start a new notification if is the case, for each notification type
-        if (isShowingNotification == false && queuedNotificationDataList.Count > 0 && queuedNotificationDataList.Peek().notificationType == UI_Notifications.Notifications.GENERAL)
+        if (!isShowingNotification && queuedNotificationDataList.Count > 0 && queuedNotificationDataList.Peek().notificationType == UI_Notifications.Notifications.GENERAL)
         {
             //Set the data and call the notification system
             notificationGeneral.setNotification((UI_Notification_General_Data)queuedNotificationDataList.Peek());

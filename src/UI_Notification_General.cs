@@ -35,7 +35,7 @@ public class UI_Notification_General : UI_Part
 
     void Update()
     {
-        if (isShowing == false) return;
+        if (!isShowing) return;
 
         timer += Time.unscaledDeltaTime;
 

@@ -25,7 +25,7 @@ public class UI_Notification_General_Data : UI_Notification_Data
     /// </summary>
     public override bool isSame(UI_Notification_Data notificationData)
     {
-        if (base.isSame(notificationData) == false) return false;
+        if (!base.isSame(notificationData)) return false;
 
         UI_Notification_General_Data other = (UI_Notification_General_Data)notificationData;
 

@@ -38,7 +38,7 @@ public class UI_QuestEndBox : UI_QuestInfo {
 	}
 	
 	public override void animateStart (){
-		tweenPosition01 = TweenPosition.Begin(mainContainer.gameObject, 1 , endPoint.localPosition);
+		tweenPosition01 = TweenPosition.Begin(mainContainer, 1 , endPoint.localPosition);
 		tweenPosition01.method = UITweener.Method.EaseOut;
 		// When the slide-in ends, stop runs and starts the slide-out, so the box leaves by itself.
 		eventDelegate01 = EventDelegate.Add(tweenPosition01.onFinished, stop);
@@ -48,7 +48,7 @@ public class UI_QuestEndBox : UI_QuestInfo {
 	}
 	
 	public override void animateEnd (){
-		tweenPosition02 = TweenPosition.Begin(mainContainer.gameObject, 1 , startPoint.localPosition);
+		tweenPosition02 = TweenPosition.Begin(mainContainer, 1 , startPoint.localPosition);
 		
 		tweenPosition02.method = UITweener.Method.EaseOut;
 		// Keeps the box on screen for 2 seconds before sliding out.
@@ -70,7 +70,7 @@ public class UI_QuestEndBox : UI_QuestInfo {
 	}
 	
 	public override void reset (){
-		mainContainer.transform.localPosition = new Vector3(startPoint.localPosition.x, startPoint.localPosition.y, startPoint.localPosition.z);
+		mainContainer.transform.localPosition = startPoint.localPosition;
 	}
 	
 }

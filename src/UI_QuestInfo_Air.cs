@@ -44,7 +44,7 @@ public class UI_QuestInfo_Air : UI_QuestInfo {
 			// Below 5 seconds the bar shows air time out of 6, e.g. 3 seconds gives 0.5. At 5
 			// seconds or more the bar keeps its last value.
 			if (Management.Instance.vehicleManager.playerVehicle.airTime < 5.0f){
-				progressBar.value = (Management.Instance.vehicleManager.playerVehicle.airTime) / 6;
+				progressBar.value = Management.Instance.vehicleManager.playerVehicle.airTime / 6;
 			}else if (Management.Instance.vehicleManager.playerVehicle.airTime < 0.1f){
 				progressBar.value = 0;
 			}
@@ -54,7 +54,7 @@ public class UI_QuestInfo_Air : UI_QuestInfo {
 	
 	public override void animateStart (){
 		
-		tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1 , endPoint.localPosition);
+		tweenPosition = TweenPosition.Begin(mainContainer, 1 , endPoint.localPosition);
 		tweenPosition.method = UITweener.Method.EaseOut;
 		tweenPosition.Play();
 		
@@ -62,7 +62,7 @@ public class UI_QuestInfo_Air : UI_QuestInfo {
 	
 	public override void animateEnd (){
 		// The exit tween's finish handler hides the panel and then shows the reward box.
-		tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1 , startPoint.localPosition);
+		tweenPosition = TweenPosition.Begin(mainContainer, 1 , startPoint.localPosition);
 		tweenPosition.method = UITweener.Method.EaseOut;
 		eventDelegate = EventDelegate.Add(tweenPosition.onFinished, onAnimationComplete);
 		tweenPosition.Play();
@@ -76,7 +76,7 @@ public class UI_QuestInfo_Air : UI_QuestInfo {
 	}
 	
 	public override void reset (){
-		mainContainer.transform.localPosition = new Vector3(startPoint.localPosition.x, startPoint.localPosition.y, startPoint.localPosition.z);
+		mainContainer.transform.localPosition = startPoint.localPosition;
 	}
 	
 	#endregion

@@ -50,7 +50,7 @@ public class UI_QuestInfo_Ambulance : UI_QuestInfo {
 	}
 	
 	public override void animateStart (){
-		tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1 , endPoint.localPosition);
+		tweenPosition = TweenPosition.Begin(mainContainer, 1 , endPoint.localPosition);
 		tweenPosition.method = UITweener.Method.EaseOut;
 		tweenPosition.Play();
 		
@@ -63,7 +63,7 @@ public class UI_QuestInfo_Ambulance : UI_QuestInfo {
 	}
 	
 	public override void animateEnd (){
-		tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1 , startPoint.localPosition);
+		tweenPosition = TweenPosition.Begin(mainContainer, 1 , startPoint.localPosition);
 		tweenPosition.method = UITweener.Method.EaseOut;
 		eventDelegate = EventDelegate.Add(tweenPosition.onFinished, onAnimationComplete);
 		tweenPosition.Play();
@@ -79,7 +79,7 @@ public class UI_QuestInfo_Ambulance : UI_QuestInfo {
 	
 	public override void reset (){
 		spriteHeart.fillAmount = 1;
-		mainContainer.transform.localPosition = new Vector3(startPoint.localPosition.x, startPoint.localPosition.y, startPoint.localPosition.z);
+		mainContainer.transform.localPosition = startPoint.localPosition;
 		// The heart scale goes back to 0.85 so the next pulse starts from the same size.
 		spriteHeart.transform.localScale = new Vector3(0.85f, 0.85f, 0.85f);
 	}

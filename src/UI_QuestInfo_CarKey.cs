@@ -42,7 +42,7 @@ public class UI_QuestInfo_CarKey : UI_QuestInfo {
 	}
 	
 	public override void animateStart (){
-		tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1 , endPoint.localPosition);
+		tweenPosition = TweenPosition.Begin(mainContainer, 1 , endPoint.localPosition);
 		tweenPosition.method = UITweener.Method.EaseOut;
 		// The slide-out is chained to the slide-in's end, so the panel leaves without waiting for
 		// stop.
@@ -51,7 +51,7 @@ public class UI_QuestInfo_CarKey : UI_QuestInfo {
 	}
 	
 	public override void animateEnd (){
-		tweenPosition02 = TweenPosition.Begin(mainContainer.gameObject, 1 , startPoint.localPosition);
+		tweenPosition02 = TweenPosition.Begin(mainContainer, 1 , startPoint.localPosition);
 		tweenPosition02.method = UITweener.Method.EaseOut;
 		// Keeps the panel visible for 3 seconds before it leaves.
 		tweenPosition02.delay = 3;
@@ -71,7 +71,7 @@ public class UI_QuestInfo_CarKey : UI_QuestInfo {
 	}
 	
 	public override void reset (){
-		mainContainer.transform.localPosition = new Vector3(startPoint.localPosition.x, startPoint.localPosition.y, startPoint.localPosition.z);
+		mainContainer.transform.localPosition = startPoint.localPosition;
 	}
 	#endregion
 }

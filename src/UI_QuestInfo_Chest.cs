@@ -39,7 +39,7 @@ public class UI_QuestInfo_Chest : UI_QuestInfo {
 	}
 	
 	public override void animateStart (){
-		tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1 , endPoint.localPosition);
+		tweenPosition = TweenPosition.Begin(mainContainer, 1 , endPoint.localPosition);
 		tweenPosition.method = UITweener.Method.EaseOut;
 		// The slide-out starts as soon as the slide-in ends.
 		eventDelegate = EventDelegate.Add(tweenPosition.onFinished, animateEnd);
@@ -47,7 +47,7 @@ public class UI_QuestInfo_Chest : UI_QuestInfo {
 	}
 	
 	public override void animateEnd (){
-		tweenPosition02 = TweenPosition.Begin(mainContainer.gameObject, 1 , startPoint.localPosition);
+		tweenPosition02 = TweenPosition.Begin(mainContainer, 1 , startPoint.localPosition);
 		tweenPosition02.method = UITweener.Method.EaseOut;
 		tweenPosition02.delay = 3;
 		eventDelegate02 = EventDelegate.Add(tweenPosition02.onFinished, onAnimationComplete);
@@ -64,7 +64,7 @@ public class UI_QuestInfo_Chest : UI_QuestInfo {
 	}
 	
 	public override void reset (){
-		mainContainer.transform.localPosition = new Vector3(startPoint.localPosition.x, startPoint.localPosition.y, startPoint.localPosition.z);
+		mainContainer.transform.localPosition = startPoint.localPosition;
 	}
 	#endregion
 }

@@ -64,7 +64,7 @@ public class UI_QuestInfo_Drift : UI_QuestInfo {
 			// Below 5 seconds the bar shows drift time out of 6, e.g. 3 seconds gives 0.5. At 5
 			// seconds or more it keeps its last value.
 			if (Management.Instance.vehicleManager.playerVehicle.driftTime < 5.0f){
-				progressBar.value = (Management.Instance.vehicleManager.playerVehicle.driftTime) / 6;
+				progressBar.value = Management.Instance.vehicleManager.playerVehicle.driftTime / 6;
 			}else if (Management.Instance.vehicleManager.playerVehicle.driftTime < 0.1f){
 				progressBar.value = 0;
 			}
@@ -73,7 +73,7 @@ public class UI_QuestInfo_Drift : UI_QuestInfo {
 	}
 	
 	public override void animateStart (){
-		tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1 , endPoint.localPosition);
+		tweenPosition = TweenPosition.Begin(mainContainer, 1 , endPoint.localPosition);
 		tweenPosition.method = UITweener.Method.EaseOut;
 		tweenPosition.Play();
 		
@@ -81,7 +81,7 @@ public class UI_QuestInfo_Drift : UI_QuestInfo {
 	}
 	
 	public override void animateEnd (){
-		tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1 , startPoint.localPosition);
+		tweenPosition = TweenPosition.Begin(mainContainer, 1 , startPoint.localPosition);
 		tweenPosition.method = UITweener.Method.EaseOut;
 		eventDelegate = EventDelegate.Add(tweenPosition.onFinished, onAnimationComplete);
 		tweenPosition.Play();
@@ -95,7 +95,7 @@ public class UI_QuestInfo_Drift : UI_QuestInfo {
 	}
 	
 	public override void reset (){
-		mainContainer.transform.localPosition = new Vector3(startPoint.localPosition.x, startPoint.localPosition.y, startPoint.localPosition.z);
+		mainContainer.transform.localPosition = startPoint.localPosition;
 	}
 	
 	#endregion

@@ -57,14 +57,14 @@ public class UI_QuestInfo_Taxi : UI_QuestInfo
     }
 
     public override void animateStart() {
-        tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1, endPoint.localPosition);
+        tweenPosition = TweenPosition.Begin(mainContainer, 1, endPoint.localPosition);
         tweenPosition.method = UITweener.Method.EaseOut;
         tweenPosition.Play();
 
     }
 
     public override void animateEnd() {
-        tweenPosition = TweenPosition.Begin(mainContainer.gameObject, 1, startPoint.localPosition);
+        tweenPosition = TweenPosition.Begin(mainContainer, 1, startPoint.localPosition);
         tweenPosition.method = UITweener.Method.EaseOut;
         eventDelegate = EventDelegate.Add(tweenPosition.onFinished, onAnimationComplete);
         tweenPosition.Play();
@@ -81,6 +81,6 @@ public class UI_QuestInfo_Taxi : UI_QuestInfo
     }
 
     public override void reset() {
-		mainContainer.transform.localPosition = new Vector3(startPoint.localPosition.x, startPoint.localPosition.y, startPoint.localPosition.z);
+		mainContainer.transform.localPosition = startPoint.localPosition;
     }
 }

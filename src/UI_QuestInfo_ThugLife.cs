@@ -32,7 +32,7 @@ public class UI_QuestInfo_ThugLife : UI_QuestInfo
     }
 
     public override void animateStart() {
-        backFrame.gameObject.SetActive(true);
+        backFrame.SetActive(true);
         tweenPosition01 = TweenPosition.Begin(spriteThugLife.gameObject, 2, endPointThugLife.localPosition);
         tweenPosition01.method = UITweener.Method.EaseOut;
         tweenPosition01.Play();
@@ -59,8 +59,8 @@ public class UI_QuestInfo_ThugLife : UI_QuestInfo
     /// Hides the frame and puts both sprites back at their start points, ready for the next start.
     /// </summary>
     public override void reset() {
-        backFrame.gameObject.SetActive(false);    
-        spriteThugLife.transform.localPosition = new Vector3(startPointThugLife.localPosition.x, startPointThugLife.localPosition.y, startPointThugLife.localPosition.z);
-        spriteThugLifeGlass.transform.localPosition = new Vector3(startPointThugLifeGlass.localPosition.x, startPointThugLifeGlass.localPosition.y, startPointThugLifeGlass.localPosition.z);
+        backFrame.SetActive(false);    
+        spriteThugLife.transform.localPosition = startPointThugLife.localPosition;
+        spriteThugLifeGlass.transform.localPosition = startPointThugLifeGlass.localPosition;
     }
 }

@@ -181,8 +181,8 @@ public class VehicleAttachment: MonoBehaviour
 	/// the car. Physics is only frozen once per wait.
 	/// </summary>
 	public void resetVehiclePosition(Vector3 startPosition, Vector3 startRotation) {	
-		transform.rotation = Quaternion.Euler(startRotation.x, startRotation.y, startRotation.z);
-		transform.position = new Vector3(startPosition.x, startPosition.y, startPosition.z);
+		transform.rotation = Quaternion.Euler(startRotation);
+		transform.position = startPosition;
 
 		if (!isWaitingForPhysicReset) {
 			carControl.WheelFL.getWheelCollider().steerAngle = 0;
@@ -212,8 +212,8 @@ public class VehicleAttachment: MonoBehaviour
 
 			// The pose is written again once the body is kinematic, so physics cannot shift it
 			// while it stays frozen.
-			transform.rotation = Quaternion.Euler(startRotation.x, startRotation.y, startRotation.z);
-			transform.position = new Vector3(startPosition.x, startPosition.y, startPosition.z);
+			transform.rotation = Quaternion.Euler(startRotation);
+			transform.position = startPosition;
 
 			// After one second the coroutine restores gravity, dynamic physics and CarControl.
 			StartCoroutine(physicResetRoutine = waitPhysicReset());
@@ -221,8 +221,8 @@ public class VehicleAttachment: MonoBehaviour
 	}
 
 	public void resetVehiclePositionForGarage(Vector3 startPosition, Vector3 startRotation, Car carSelectedForGarage, Transform tyresFront) {
-		transform.rotation = Quaternion.Euler(startRotation.x, startRotation.y, startRotation.z);
-		transform.position = new Vector3(startPosition.x, startPosition.y, startPosition.z);
+		transform.rotation = Quaternion.Euler(startRotation);
+		transform.position = startPosition;
 
 		// This path starts no coroutine. Physics and CarControl stay off until reset() or another
 		// caller turns them back on.
@@ -249,8 +249,8 @@ public class VehicleAttachment: MonoBehaviour
 			rigidbody.useGravity = false;
 			rigidbody.isKinematic = true;
 
-			transform.rotation = Quaternion.Euler(startRotation.x, startRotation.y, startRotation.z);
-			transform.position = new Vector3(startPosition.x, startPosition.y, startPosition.z);
+			transform.rotation = Quaternion.Euler(startRotation);
+			transform.position = startPosition;
 		}
 	}
 
